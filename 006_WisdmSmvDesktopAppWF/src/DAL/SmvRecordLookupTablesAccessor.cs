@@ -1,0 +1,172 @@
+using VelviRa.Common;
+using System.Collections.Generic;
+using System.Linq;
+using WisdmDesktopAppShared.DAL;
+
+namespace WisdmSmvDesktopAppWF.DAL
+{
+  public static class SmvRecordLookupTablesAccessor
+  {
+    #region Lookup tables
+    private static string _schemaName = "SMV_smv_record";
+
+    #region Colors
+    public static List<LookupTableRecord> GetColorsLookups()
+    {
+      List<LookupRecord> ipsgLookupRecords = LookupTablesAccessor.GetLookupTableRecords(_schemaName, "IPSGT_Colors");
+      // A failed table read returns null, not an empty list. Callers must check before
+      // enumerating.
+      if (ipsgLookupRecords == null) return null;
+
+      return BaseLookupTablesAccessor.ConvertToLookupRecords(ipsgLookupRecords); 
+    }
+
+    public static string GetEnglishNameForColor(string value)
+    {
+      return GetEnglishName(value, GetColorsLookups());
+    }
+    #endregion Colors
+
+    #region Vehicle Makes
+    public static List<LookupTableRecord> GetLookupsForVehicleMake()
+    {
+      List<LookupRecord> ipsgLookupRecords = LookupTablesAccessor.GetLookupTableRecords(_schemaName, "IPSGT_Vehicle_Make");
+      if (ipsgLookupRecords == null) return null;
+
+      return BaseLookupTablesAccessor.ConvertToLookupRecords(ipsgLookupRecords);
+    }
+
+    public static string GetEnglishNameVehicleMake(string value)
+    {
+      return GetEnglishName(value, GetLookupsForVehicleMake());
+    }
+    #endregion Vehicle Make
+
+    #region Vehicle Number Type
+    public static List<LookupTableRecord> GetLookupsForVehicleNumberType()
+    {
+      List<LookupRecord> ipsgLookupRecords = LookupTablesAccessor.GetLookupTableRecords(_schemaName, "IPSGT_Vehicle_Number_Type");
+      if (ipsgLookupRecords == null) return null;
+
+      return BaseLookupTablesAccessor.ConvertToLookupRecords(ipsgLookupRecords);
+    }
+
+    public static string GetEnglishNameForVehicleNumberType(string value)
+    {
+      return GetEnglishName(value, GetLookupsForVehicleNumberType());
+    }
+    #endregion Vehicle Number Type
+
+    #region ICPO country names
+    public static List<LookupTableRecord> GetLookupsForIcpoCountries()
+    {
+      List<LookupRecord> ipsgLookupRecords = LookupTablesAccessor.GetLookupTableRecords(_schemaName, "IPSGT_ICPO_Countries");
+      if (ipsgLookupRecords == null) return null;
+
+      return BaseLookupTablesAccessor.ConvertToLookupRecords(ipsgLookupRecords);
+    }
+
+    public static string GetEnglishNameForIcpoCountry(string value)
+    {
+      return GetEnglishName(value, GetLookupsForIcpoCountries());
+    }
+    #endregion ICPO country names
+
+
+    #region Common methods
+    /// <summary>
+    /// Unknown is first, so the default value of this enum is Unknown.
+    /// </summary>
+    public enum eIpsgLanguageCode
+    {
+      Unknown,
+      English,
+      French,
+      Spanish,
+      Arabic
+    }
+    #endregion Common methods
+
+
+    /// <summary>
+    /// Returns raw records without conversion. A null from the table read is passed through.
+    /// </summary>
+    internal static List<LookupRecord> GetLookupRecordsForIpsgTableName(string lookupTableName)
+    {
+      return LookupTablesAccessor.GetLookupTableRecords(_schemaName, lookupTableName);
+    }
+
+    internal static List<LookupTableRecord> GetLookupsForIpsgTableName(string lookupTableName)
+    {
+      List<LookupRecord> ipsgLookupRecords = LookupTablesAccessor.GetLookupTableRecords(_schemaName, lookupTableName);
+      if (ipsgLookupRecords == null) return null;
+
+      return BaseLookupTablesAccessor.ConvertToLookupRecords(ipsgLookupRecords);
+    }
+
+    internal static LookupRecord GetLookupForIpsgTableNameAndValue(string lookupTableName, string valueToFind)
+    {
+      List<LookupRecord> ipsgLookupRecords = LookupTablesAccessor.GetLookupTableRecords(_schemaName, lookupTableName);
+      if (ipsgLookupRecords == null) return null;
+
+      // Exact, case-sensitive match. With duplicate values the first record wins, and null is
+      // returned when none matches.
+      return ipsgLookupRecords.Where(r3 => r3.Value == valueToFind)
+                              .FirstOrDefault();
+    }
+
+    /// <summary>
+    /// Copies only the English text and the value. Null input gives null, and an empty list gives
+    /// an empty list.
+    /// </summary>
+    public static List<LookupTableRecord> ConvertToLookupRecords(List<LookupRecord> ipsgLookupRecords)
+    {
+      if (ipsgLookupRecords == null) return null;
+
+      List<LookupTableRecord> listLookup = new List<LookupTableRecord>();
+      foreach (LookupRecord record in ipsgLookupRecords)
+      {
+        listLookup.Add(new LookupTableRecord
+        {
+          name = record.English,
+          value = record.Value
+        });
+      }
+
+      return listLookup;
+    }
+
+    private static string GetEnglishName(string value, List<LookupTableRecord> lookupRecords)
+    {
+      // Falls back to the raw value when the table could not be read or holds no match, so a
+      // display still shows something.
+      if (lookupRecords == null) return value;
+
+      foreach (LookupTableRecord record in lookupRecords)
+      {
+        // Plain == comparison, which is ordinal and case-sensitive. The first of any duplicate
+        // values wins.
+        if (record.value == value) return record.name;
+      }
+
+      return value;  // No match found
+    }
+
+
+    public static string GetNameForValueByIpsgTableName2(string lookupTableName, string valueToFind)
+    {
+      // Null or empty input returns an empty string before any table is read. A failed read also
+      // yields empty, unlike GetEnglishName, which returns the raw value.
+      if (valueToFind.IsNullOrEmpty()) return string.Empty;
+
+      List<LookupRecord> ipsgLookupRecords = LookupTablesAccessor.GetLookupTableRecords(_schemaName, lookupTableName);
+      if (ipsgLookupRecords == null) return string.Empty;  // IPSG problem
+
+      List<LookupTableRecord> lookupTableRecords = BaseLookupTablesAccessor.ConvertToLookupRecords(ipsgLookupRecords);
+
+      return BaseLookupTablesAccessor.GetDisplayNameForValue(valueToFind, lookupTableRecords);
+    }
+    #endregion Lookup tables
+
+  }
+}
