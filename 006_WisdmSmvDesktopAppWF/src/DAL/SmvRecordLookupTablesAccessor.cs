@@ -23,7 +23,7 @@ namespace WisdmSmvDesktopAppWF.DAL
 
     public static string GetEnglishNameForColor(string value)
     {
-      return GetEnglishName(value, GetColorsLookups());
+      return BaseLookupTablesAccessor.GetDisplayNameForValue(value, GetColorsLookups());
     }
     #endregion Colors
 
@@ -38,7 +38,7 @@ namespace WisdmSmvDesktopAppWF.DAL
 
     public static string GetEnglishNameVehicleMake(string value)
     {
-      return GetEnglishName(value, GetLookupsForVehicleMake());
+      return BaseLookupTablesAccessor.GetDisplayNameForValue(value, GetLookupsForVehicleMake());
     }
     #endregion Vehicle Make
 
@@ -53,7 +53,7 @@ namespace WisdmSmvDesktopAppWF.DAL
 
     public static string GetEnglishNameForVehicleNumberType(string value)
     {
-      return GetEnglishName(value, GetLookupsForVehicleNumberType());
+      return BaseLookupTablesAccessor.GetDisplayNameForValue(value, GetLookupsForVehicleNumberType());
     }
     #endregion Vehicle Number Type
 
@@ -68,7 +68,7 @@ namespace WisdmSmvDesktopAppWF.DAL
 
     public static string GetEnglishNameForIcpoCountry(string value)
     {
-      return GetEnglishName(value, GetLookupsForIcpoCountries());
+      return BaseLookupTablesAccessor.GetDisplayNameForValue(value, GetLookupsForIcpoCountries());
     }
     #endregion ICPO country names
 
@@ -115,48 +115,11 @@ namespace WisdmSmvDesktopAppWF.DAL
                               .FirstOrDefault();
     }
 
-    /// <summary>
-    /// Copies only the English text and the value. Null input gives null, and an empty list gives
-    /// an empty list.
-    /// </summary>
-    public static List<LookupTableRecord> ConvertToLookupRecords(List<LookupRecord> ipsgLookupRecords)
-    {
-      if (ipsgLookupRecords == null) return null;
-
-      List<LookupTableRecord> listLookup = new List<LookupTableRecord>();
-      foreach (LookupRecord record in ipsgLookupRecords)
-      {
-        listLookup.Add(new LookupTableRecord
-        {
-          name = record.English,
-          value = record.Value
-        });
-      }
-
-      return listLookup;
-    }
-
-    private static string GetEnglishName(string value, List<LookupTableRecord> lookupRecords)
-    {
-      // Falls back to the raw value when the table could not be read or holds no match, so a
-      // display still shows something.
-      if (lookupRecords == null) return value;
-
-      foreach (LookupTableRecord record in lookupRecords)
-      {
-        // Plain == comparison, which is ordinal and case-sensitive. The first of any duplicate
-        // values wins.
-        if (record.value == value) return record.name;
-      }
-
-      return value;  // No match found
-    }
-
 
     public static string GetNameForValueByIpsgTableName2(string lookupTableName, string valueToFind)
     {
       // Null or empty input returns an empty string before any table is read. A failed read also
-      // yields empty, unlike GetEnglishName, which returns the raw value.
+      // yields empty, unlike GetDisplayNameForValue, which returns the raw value.
       if (valueToFind.IsNullOrEmpty()) return string.Empty;
 
       List<LookupRecord> ipsgLookupRecords = LookupTablesAccessor.GetLookupTableRecords(_schemaName, lookupTableName);
