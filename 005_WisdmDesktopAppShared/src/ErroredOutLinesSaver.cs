@@ -64,7 +64,7 @@ namespace WisdmDesktopAppShared
 
         private string BuildNewFilePath()
         {
-            string tempDateTimeStr = DateTime.UtcNow.ToString("yyyyMMddhhmmss");
+            string tempDateTimeStr = DateTime.UtcNow.ToString("yyyyMMddHHmmss");
             // For example, domain "ABC" gives "ABC_ErroredOutLines_<timestamp>.csv".
             string filename = string.Format("{0}_ErroredOutLines_{1}.csv", IpsgDataDomain, tempDateTimeStr);
             return Path.Combine(Application.CommonAppDataPath, filename);

@@ -89,7 +89,7 @@ namespace WisdmDesktopAppShared
 
     private string BuildNewLogFilePath()
     {
-      string tempDateTimeStr = DateTime.UtcNow.ToString("yyyyMMddhhmmss");
+      string tempDateTimeStr = DateTime.UtcNow.ToString("yyyyMMddHHmmss");
       // For example, operation "Import" gives "Import_Log_<timestamp>.txt".
       string filename = string.Format("{0}_Log_{1}.txt", OperationName, tempDateTimeStr);
       return Path.Combine(Application.CommonAppDataPath, filename);

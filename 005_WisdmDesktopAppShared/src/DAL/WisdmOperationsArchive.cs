@@ -152,10 +152,9 @@ namespace WisdmDesktopAppShared.DAL
 
         private static string BuildNewLogFilePath()
         {
-            // "hh" is the 12-hour clock with no AM/PM marker. For example, 01:05:00 and 13:05:00
-            // on the same day both give ...010500. Two saves within the same second also get the
-            // same name, and the later write overwrites the earlier file.
-            var fileTimeStamp = DateTime.UtcNow.ToString("yyyyMMddhhmmss");
+            // Two saves within the same second get the same name, and the later write overwrites
+            // the earlier file.
+            var fileTimeStamp = DateTime.UtcNow.ToString("yyyyMMddHHmmss");
             var entireFileName = string.Format("Wisdm_Ops_{0}.xml", fileTimeStamp);
 
             return Path.Combine(

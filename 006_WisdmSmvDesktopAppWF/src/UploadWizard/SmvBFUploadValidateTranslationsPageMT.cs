@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using WisdmDesktopAppShared.DAL.BatchFiles;
-using WisdmDesktopAppShared.DAL.TecsDAL;
 using WisdmDesktopAppShared.GUI;
 using WisdmDesktopAppShared.Utilites;
 using WisdmSmvDesktopAppWF.DAL;

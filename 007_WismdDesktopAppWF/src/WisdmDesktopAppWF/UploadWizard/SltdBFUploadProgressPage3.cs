@@ -17,7 +17,6 @@ using WisdmDesktopAppShared.DAL;
 using WisdmDesktopAppShared.DAL.BatchFiles;
 using WisdmDesktopAppShared.Utilites;
 using WisdmDesktopAppShared.Utilities;
-using WisdmDesktopAppShared.Validators;
 using WismdDesktopAppWF.DAL;
 
 namespace WisdmDesktopAppWF.UploadWizard
