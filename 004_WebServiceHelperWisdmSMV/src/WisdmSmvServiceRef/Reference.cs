@@ -19,7 +19,7 @@ namespace WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef {
         
         /// <remarks/>
         [XmlElementAttribute(Order=2)]
-        public string requestId { get; set; }
+        public string errorMessage { get; set; }
         
         /// <remarks/>
         [XmlElementAttribute(Order=3)]
