@@ -8,11 +8,11 @@ namespace WisdmServicesStandIn
 {
     public static class Program
     {
-        /// <summary>Usage: WisdmServicesStandIn.exe [port] (default 9248); stop with Ctrl+C.</summary>
+        /// <summary>Usage: WisdmServicesStandIn.exe [port] (default 9248) [SMV WisdmSchemas folder]; stop with Ctrl+C.</summary>
         public static void Main(string[] args)
         {
             int port = args.Length > 0 ? int.Parse(args[0]) : StandInServer.DefaultPort;
-            using (StandInServer server = StandInServer.Start(port))
+            using (StandInServer server = StandInServer.Start(port, args.Length > 1 ? args[1] : null))
             {
                 foreach (Uri address in server.Addresses)
                 {

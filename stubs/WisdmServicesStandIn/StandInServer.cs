@@ -5,6 +5,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel;
 using WebServiceHelper.Wisdm.WisdmSltdServiceRef;
+using WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef;
+using WebServiceHelper.Wisdm.SMV.WisdmSmvInfosServiceRef;
 
 namespace WisdmServicesStandIn
 {
@@ -15,6 +17,10 @@ namespace WisdmServicesStandIn
     {
         public const int DefaultPort = 9248;
         public const string SltdPath = "/v2/wisdm/sltd/1.0/sltd.asmx";
+        public const string SmvPath = "/v2/wisdm/smv/1.0/smv.asmx";
+        public const string SmvInfosPath = "/v2/wisdm/smv/1.0/infos.asmx";
+
+        public SmvStandInService Smv { get; private set; }
 
         private readonly List<ServiceHost> _hosts = new List<ServiceHost>();
 
@@ -23,11 +29,13 @@ namespace WisdmServicesStandIn
             get { return _hosts.Select(host => host.Description.Endpoints[0].Address.Uri); }
         }
 
-        /// <summary>Opens every service at http://localhost:port/...</summary>
-        public static StandInServer Start(int port)
+        /// <summary>Opens every service at http://localhost:port/...; SMV infos serves the SMV_*.xml files of smvSchemaFolder.</summary>
+        public static StandInServer Start(int port, string smvSchemaFolder = null)
         {
             StandInServer server = new StandInServer();
             server.Open(new SltdStandInService(), typeof(WSSLTDSoap), port, SltdPath);
+            server.Open(server.Smv = new SmvStandInService(), typeof(WSSMVSoap), port, SmvPath);
+            server.Open(new SmvInfosStandInService(smvSchemaFolder), typeof(infosSoap), port, SmvInfosPath);
             return server;
         }
 
