@@ -82,7 +82,7 @@ namespace WismdDesktopAppWF
         /// <summary>
         /// The OK button has DialogResult.OK in the designer, so a click would close this modal
         /// dialog by default. Every path here sets DialogResult to None to keep it open, and only a
-        /// DataOk answer in backgroundWorker1_RunWorkerCompleted closes it.
+        /// NO_ERROR answer in backgroundWorker1_RunWorkerCompleted closes it.
         /// </summary>
         private void buttonOK_Click(object sender, EventArgs e)
         {
@@ -442,9 +442,9 @@ namespace WismdDesktopAppWF
                 return;
             }
 
-            // The record is archived only when the service reports DataOk, and setting
+            // The record is archived only when the service reports NO_ERROR, and setting
             // DialogResult then closes the modal dialog.
-            if (receivedAnswer.ResultCode == WebServiceHelper.Wisdm.WisdmSltdServiceRef.Result.DataOk )
+            if (receivedAnswer.ResultCode == WebServiceHelper.Wisdm.WisdmSltdServiceRef.Result.NO_ERROR )
             {
                 // its all okay, set return value to OK and close dialog
                 WisdmSltdOperationsArchiveHelper.ArchiveCreateOrUpdateSltdRecord(sltdRecord, receivedAnswer);
@@ -452,7 +452,7 @@ namespace WismdDesktopAppWF
                 MessageBox.Show(this, msg, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 this.DialogResult = DialogResult.OK;
             }
-            else if (receivedAnswer.ResultCode == WebServiceHelper.Wisdm.WisdmSltdServiceRef.Result.InvalidData)
+            else if (receivedAnswer.ResultCode == WebServiceHelper.Wisdm.WisdmSltdServiceRef.Result.OTHER_ERROR_CODE)
             {
                 System.Text.StringBuilder sb = new System.Text.StringBuilder();
                 if (receivedAnswer.HasErrorInfos())

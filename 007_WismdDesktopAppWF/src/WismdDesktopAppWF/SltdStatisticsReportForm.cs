@@ -84,7 +84,7 @@ namespace WismdDesktopAppWF
 
             // Error infos come first, then the error message. The result code is shown only when
             // neither gave text, so the box is never empty.
-            if (ans.ResultCode == Result.fail)
+            if (ans.ResultCode == Result.OTHER_ERROR_CODE)
             {
                 var sb     = new StringBuilder();
                 if(ans.HasErrorInfos())
@@ -114,7 +114,7 @@ namespace WismdDesktopAppWF
             }
 
             // else all good
-            if(ans.ResultCode == Result.pass)
+            if(ans.ResultCode == Result.NO_ERROR)
             {
                 // Only a pass fills the list; any other code leaves it empty.
                 PopluateListView(ans);

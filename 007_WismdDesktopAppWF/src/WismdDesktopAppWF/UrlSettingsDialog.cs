@@ -28,6 +28,9 @@ namespace WismdDesktopAppWF
         /// </summary>
         private void button_Ok_Click(object sender, EventArgs e)
         {
+            // Enter (AcceptButton) in a custom box and a switch to a Production radio do not
+            // refresh the preview, so it is rebuilt here before it is returned.
+            UpdatePreview();
             ResultUrl = textBoxUrlPreview.Text;
 
             Selections = GetSelections();

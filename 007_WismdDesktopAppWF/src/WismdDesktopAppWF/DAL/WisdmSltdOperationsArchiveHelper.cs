@@ -16,7 +16,7 @@ namespace WismdDesktopAppWF.DAL
 		#region ChangeRetentionDate
 
 		/// <summary>
-		/// A retention-date change is archived as an UPDATE of the record id from the answer.
+		/// A retention-date change is archived as a ChangeRetentionDate of the record id from the answer.
 		/// </summary>
 		internal static void ArchiveChangeRetentionDate(ChangeRetentionDateParameter parameters, CreateOrUpdateSltdRecordAnswer answer)
 		{
@@ -24,7 +24,7 @@ namespace WismdDesktopAppWF.DAL
 			{
 				WisdmOperationsArchive.AddOperation(new WisdmOperation
 				{
-					Operation = WisdmOperation.eWisdmOperation.UPDATE,
+					Operation = WisdmOperation.eWisdmOperation.ChangeRetentionDate,
 					ResultDocItemId = answer.Document_Item_Id,
 					Parameters = BuildParametersList(parameters),
 				});
@@ -45,7 +45,7 @@ namespace WismdDesktopAppWF.DAL
 			{
 				WisdmOperationsArchive.AddOperation(new WisdmOperation
 				{
-					Operation = WisdmOperation.eWisdmOperation.CREATE,
+					Operation = WisdmOperation.eWisdmOperation.CreateOrUpdate,
 					ResultDocItemId = answer.Document_Item_Id,
 					Parameters = BuildParametersList(parameters),
 				});
@@ -72,7 +72,7 @@ namespace WismdDesktopAppWF.DAL
 
 				WisdmOperationsArchive.AddOperation(new WisdmOperation
 				{
-					Operation = WisdmOperation.eWisdmOperation.DELETE,
+					Operation = WisdmOperation.eWisdmOperation.Delete,
 					ResultDocItemId = documentItemId,
 					Parameters = BuildParametersList(parameters),
 				});

@@ -43,8 +43,8 @@ namespace WismdDesktopAppWF.UploadWizard.Data
                 , Name = "DocumentNR"
                 , DisplayName = "Document Number"
                 , ExpectedFileHeader = "DIN"
-                , DataType = RecordColumn.eDataType.StringType
-                , DisplayDataType = RecordColumn.eDisplayDataType.TextBox
+                , DataType = RecordColumn.eDataType.String
+                , DisplayDataType = RecordColumn.eDisplayDataType.Text
                 , MinLength = 5
                 , MaxLength = 15
             };
@@ -59,7 +59,7 @@ namespace WismdDesktopAppWF.UploadWizard.Data
                 , DisplayName = "Document Type"
                 , ExpectedFileHeader = "Type"
                 , DataType = RecordColumn.eDataType.Long
-                , DisplayDataType = RecordColumn.eDisplayDataType.Combo
+                , DisplayDataType = RecordColumn.eDisplayDataType.Lookup
                 , LookupTableName= "IPSGT_Document_Type"
             };
             finalList.Add(recCol);
@@ -71,7 +71,7 @@ namespace WismdDesktopAppWF.UploadWizard.Data
                 , DisplayName =	"Theft Type"
                 , ExpectedFileHeader =	""
                 , DataType =	RecordColumn.eDataType.Long
-                , DisplayDataType =	RecordColumn.eDisplayDataType.Combo
+                , DisplayDataType =	RecordColumn.eDisplayDataType.Lookup
                 , LookupTableName = "IPSGT_Theft_Type"
             };
             finalList.Add(recCol);
@@ -83,7 +83,7 @@ namespace WismdDesktopAppWF.UploadWizard.Data
                 , DisplayName = "Theft Country"
                 , ExpectedFileHeader = ""
                 , DataType = RecordColumn.eDataType.Long
-                , DisplayDataType = RecordColumn.eDisplayDataType.Combo
+                , DisplayDataType = RecordColumn.eDisplayDataType.Lookup
                 , LookupTableName = "IPSGT_ICPO_Countries"
             };
             finalList.Add(recCol);
@@ -96,8 +96,8 @@ namespace WismdDesktopAppWF.UploadWizard.Data
                 , Name = "TheftDate"
                 , DisplayName = "Date of Theft"
                 , ExpectedFileHeader = ""
-                , DataType = RecordColumn.eDataType.DateTime2
-                , DisplayDataType = RecordColumn.eDisplayDataType.DateTimePicker
+                , DataType = RecordColumn.eDataType.DateTime
+                , DisplayDataType = RecordColumn.eDisplayDataType.Date
                 , DisplayFormat ="ToShortDateString"
             };
             finalList.Add(recCol);
@@ -108,8 +108,8 @@ namespace WismdDesktopAppWF.UploadWizard.Data
                 , Name = "DateOfIssuance"
                 , DisplayName = "Date of Issue"
                 , ExpectedFileHeader = ""
-                , DataType = RecordColumn.eDataType.DateTime2
-                , DisplayDataType = RecordColumn.eDisplayDataType.DateTimePicker
+                , DataType = RecordColumn.eDataType.DateTime
+                , DisplayDataType = RecordColumn.eDisplayDataType.Date
                 , DisplayFormat = "ToShortDateString"
             };
             finalList.Add(recCol);
@@ -120,8 +120,8 @@ namespace WismdDesktopAppWF.UploadWizard.Data
                 , Name = "ExpiryDate"
                 , DisplayName = "Date of Expiration"
                 , ExpectedFileHeader = ""
-                , DataType = RecordColumn.eDataType.DateTime2
-                , DisplayDataType = RecordColumn.eDisplayDataType.DateTimePicker
+                , DataType = RecordColumn.eDataType.DateTime
+                , DisplayDataType = RecordColumn.eDisplayDataType.Date
                 , DisplayFormat = "ToShortDateString"
             };
             finalList.Add(recCol);
@@ -133,8 +133,8 @@ namespace WismdDesktopAppWF.UploadWizard.Data
                 , Name = "OfficeReference"
                 , DisplayName = "Office Reference"
                 , ExpectedFileHeader = ""
-                , DataType = RecordColumn.eDataType.StringType
-                , DisplayDataType = RecordColumn.eDisplayDataType.TextBox
+                , DataType = RecordColumn.eDataType.String
+                , DisplayDataType = RecordColumn.eDisplayDataType.Text
                 , MinLength = 0
                 , MaxLength = 25
             };
@@ -146,8 +146,8 @@ namespace WismdDesktopAppWF.UploadWizard.Data
                 , Name = "NationalReference"
                 , DisplayName = "National Reference"
                 , ExpectedFileHeader = ""
-                , DataType = RecordColumn.eDataType.StringType
-                , DisplayDataType = RecordColumn.eDisplayDataType.TextBox
+                , DataType = RecordColumn.eDataType.String
+                , DisplayDataType = RecordColumn.eDisplayDataType.Text
                 , MinLength = 0
                 , MaxLength = 25
             };
@@ -159,8 +159,8 @@ namespace WismdDesktopAppWF.UploadWizard.Data
                 , Name = "TheftAddInfo"
                 , DisplayName = "Additional Info"
                 , ExpectedFileHeader = ""
-                , DataType = RecordColumn.eDataType.StringType
-                , DisplayDataType = RecordColumn.eDisplayDataType.TextBox
+                , DataType = RecordColumn.eDataType.String
+                , DisplayDataType = RecordColumn.eDisplayDataType.Text
                 , MinLength = 0
                 , MaxLength = 40
             };
