@@ -17,6 +17,17 @@ namespace WismdDesktopAppWF
             ClientSize = new System.Drawing.Size(320, 160);
             flowLayoutPanel_Screens = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, Padding = new Padding(12) };
             Controls.Add(flowLayoutPanel_Screens);
+            AddScreenButton("button_CreateSltdRecord", "Create SLTD record", (sender, e) => ShowScreen(new CreateSltdForm()));
+            AddScreenButton("button_StatisticsReport", "Statistics report", (sender, e) => ShowScreen(new SltdStatisticsReportForm()));
+            AddScreenButton("button_Settings", "Settings", (sender, e) => ShowScreen(new SettingsDialog()));
+        }
+
+        private void ShowScreen(Form screen)
+        {
+            using (screen)
+            {
+                screen.ShowDialog(this);
+            }
         }
 
         private void AddScreenButton(string name, string text, EventHandler onClick)
