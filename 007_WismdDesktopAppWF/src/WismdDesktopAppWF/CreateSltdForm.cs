@@ -80,9 +80,9 @@ namespace WismdDesktopAppWF
         }
 
         /// <summary>
-        /// The OK button has DialogResult.OK in the designer, so a click would close this modal
-        /// dialog by default. Every path here sets DialogResult to None to keep it open, and only a
-        /// NO_ERROR answer in backgroundWorker1_RunWorkerCompleted closes it.
+        /// The OK button sets no DialogResult in the designer: under Mono a DialogResult set by the
+        /// button closes this modal dialog even when the handler resets it to None. Every path here
+        /// keeps it open, and only a NO_ERROR answer in backgroundWorker1_RunWorkerCompleted closes it.
         /// </summary>
         private void buttonOK_Click(object sender, EventArgs e)
         {
