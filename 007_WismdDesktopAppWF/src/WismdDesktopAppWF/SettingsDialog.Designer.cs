@@ -103,6 +103,7 @@ namespace WismdDesktopAppWF
             this.textBoxUrl.Location = new System.Drawing.Point(156, 22);
             this.textBoxUrl.Name = "textBoxUrl";
             this.textBoxUrl.ReadOnly = true;
+            this.textBoxUrl.TabStop = false;
             this.textBoxUrl.Size = new System.Drawing.Size(230, 20);
             this.textBoxUrl.TabIndex = 1;
             // 

@@ -15,6 +15,7 @@ namespace WismdDesktopAppWF
         {
             Text = Application.ProductName;
             ClientSize = new System.Drawing.Size(320, 160);
+            StartPosition = FormStartPosition.CenterScreen;
             flowLayoutPanel_Screens = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, Padding = new Padding(12) };
             Controls.Add(flowLayoutPanel_Screens);
             AddScreenButton("button_CreateSltdRecord", "Create SLTD record", (sender, e) => ShowScreen(new CreateSltdForm()));
