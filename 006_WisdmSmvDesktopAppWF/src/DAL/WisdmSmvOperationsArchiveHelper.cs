@@ -20,7 +20,7 @@ namespace WisdmSmvDesktopAppWF.DAL
         // A null answer throws here and is only logged, so nothing is archived.
         WisdmDesktopAppShared.DAL.WisdmOperation op = new WisdmDesktopAppShared.DAL.WisdmOperation
         {
-          Operation = WisdmOperation.eWisdmOperation.SubmitSMV,
+          Operation = WisdmOperation.eWisdmOperation.CreateOrUpdate,
           ResultDocItemId = answer.Vehicle_Item_Id,
           Parameters = BuildParametersList(parameters)
         };
@@ -43,7 +43,7 @@ namespace WisdmSmvDesktopAppWF.DAL
 
         WisdmDesktopAppShared.DAL.WisdmOperation op = new WisdmDesktopAppShared.DAL.WisdmOperation
         {
-          Operation = WisdmDesktopAppShared.DAL.WisdmOperation.eWisdmOperation.DeleteSMV,
+          Operation = WisdmDesktopAppShared.DAL.WisdmOperation.eWisdmOperation.Delete,
           ResultDocItemId = documentItemId,
           Parameters = BuildParametersList(myModel)
         };
@@ -68,7 +68,7 @@ namespace WisdmSmvDesktopAppWF.DAL
       {
         WisdmDesktopAppShared.DAL.WisdmOperation op = new WisdmDesktopAppShared.DAL.WisdmOperation
         {
-          Operation = WisdmOperation.eWisdmOperation.ChangeSMVRetentionDate,
+          Operation = WisdmOperation.eWisdmOperation.ChangeRetentionDate,
           ResultDocItemId = answer.Vehicle_Item_Id,
           Parameters = BuildParametersList(parameters)
         };

@@ -154,6 +154,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard.ColumnMappings {
                         // Save the previously displayed page.
                         if (newPageToLoad == eColumnMappingPage.Finished) {
                             // Close the Wizard
+                            CurrentPage.UpdateStateBeforeClose ();
                             DialogResult = DialogResult.OK;
                             return;
                         } else {
@@ -182,22 +183,22 @@ namespace WisdmSmvDesktopAppWF.UploadWizard.ColumnMappings {
             switch (currentPageType) {
                 case eColumnMappingPage.SourceType:
                     switch (colMap.SourceType) {
-                        case ColumnMapping.eSourceType.NotSet:
+                        case ColumnMapping.eSourceType.Undefined:
                             nextPg = eColumnMappingPage.SourceType;
                             break;
-                        case ColumnMapping.eSourceType.DoNotUploadData:
+                        case ColumnMapping.eSourceType.Ignore:
                             nextPg = eColumnMappingPage.Finished;
                             break;
                         case ColumnMapping.eSourceType.Constant:
                             // Y/N columns pick from fixed values, and that page goes straight to
                             // Finished without a translation step.
-                            if (colMap.TargetColumn.DataType == RecordColumn.eDataType.TypeYN) {
+                            if (colMap.TargetColumn.DataType == RecordColumn.eDataType.Bool) {
                                 nextPg = eColumnMappingPage.ConstantSelectValue;
                             } else {
                                 nextPg = eColumnMappingPage.ConstantEnterValue;
                             }
                             break;
-                        case ColumnMapping.eSourceType.FileColumn:
+                        case ColumnMapping.eSourceType.File_Column:
                             nextPg = eColumnMappingPage.FileColumn;
                             break;
                     }
@@ -212,7 +213,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard.ColumnMappings {
                     nextPg = eColumnMappingPage.TranslationType;
                     break;
                 case eColumnMappingPage.TranslationType:
-                    if (colMap.TranslationType == eTranslationType.Taxonomy) {
+                    if (colMap.TranslationType == eTranslationType.Lookup) {
                         nextPg = eColumnMappingPage.LookupMappings;
                     } else {
                         nextPg = eColumnMappingPage.Finished;
