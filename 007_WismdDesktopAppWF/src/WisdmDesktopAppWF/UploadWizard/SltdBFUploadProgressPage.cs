@@ -265,7 +265,7 @@ namespace WisdmDesktopAppWF.UploadWizard
             try
             {
                 finInit = SltdServiceHelper.FinalizeInit(HelperFunctions.GetIpsgServiceSettings(), true);
-                if (finInit.ResultCode == Result.ok)
+                if (finInit.ResultCode == Result.NO_ERROR)
                     return true;
             }
             catch (Exception ex)
@@ -279,7 +279,7 @@ namespace WisdmDesktopAppWF.UploadWizard
                 return false;
             }
 
-            if (finInit != null && finInit.ResultCode != Result.ok)
+            if (finInit != null && finInit.ResultCode != Result.NO_ERROR)
             {
                 AddMessageForEachErrorCondition(finInit);
                 return false;
@@ -295,7 +295,7 @@ namespace WisdmDesktopAppWF.UploadWizard
             try
             {
                 answer = SltdServiceHelper.StartInit(HelperFunctions.GetIpsgServiceSettings(), true);
-                if (answer.ResultCode == Result.ok)
+                if (answer.ResultCode == Result.NO_ERROR)
                     return true;
             }
             catch (Exception ex)
@@ -309,7 +309,7 @@ namespace WisdmDesktopAppWF.UploadWizard
                 return false;
             }
 
-            if (answer != null && answer.ResultCode != Result.ok)
+            if (answer != null && answer.ResultCode != Result.NO_ERROR)
             {
                 AddMessageForEachErrorCondition(answer);
                 return false;
@@ -340,7 +340,7 @@ namespace WisdmDesktopAppWF.UploadWizard
                 if (createResult == null)
                     return eUploadResult.CreateError;
 
-                if (createResult.ResultCode == Result.ok)
+                if (createResult.ResultCode == Result.NO_ERROR)
                 {
                     WisdmSltdOperationsArchiveHelper.ArchiveCreateOrUpdateSltdRecord(sltdRecordParams, createResult);
                     return eUploadResult.CreateWasSuccessful;
@@ -355,7 +355,7 @@ namespace WisdmDesktopAppWF.UploadWizard
                     if (findAndUpdateResult == null)
                         return eUploadResult.UpdateError;
 
-                    if (findAndUpdateResult.ResultCode == Result.ok)
+                    if (findAndUpdateResult.ResultCode == Result.NO_ERROR)
                     {
                         WisdmSltdOperationsArchiveHelper.ArchiveCreateOrUpdateSltdRecord(sltdRecordParams, findAndUpdateResult);
                         return eUploadResult.UpdateWasSuccessful;
@@ -375,13 +375,13 @@ namespace WisdmDesktopAppWF.UploadWizard
 
             // Checked before the create result: when an update was tried, the create result is
             // also non-ok, and the update's outcome is the one reported.
-            if (findAndUpdateResult != null && findAndUpdateResult.ResultCode != Result.ok)
+            if (findAndUpdateResult != null && findAndUpdateResult.ResultCode != Result.NO_ERROR)
             {
                 AddMessageForEachErrorCondition(findAndUpdateResult, translatedLine.LineNumber);
                 return eUploadResult.UpdateError;
             }
 
-            if (createResult != null && createResult.ResultCode != Result.ok)
+            if (createResult != null && createResult.ResultCode != Result.NO_ERROR)
             {
                 AddMessageForEachErrorCondition(createResult, translatedLine.LineNumber);
                 return eUploadResult.CreateError;
@@ -407,7 +407,7 @@ namespace WisdmDesktopAppWF.UploadWizard
                 var resultCodeName = Enum.GetName(answer.ResultCode.GetType(), answer.ResultCode);
 
                 // The other-error code is reported only when the result code is ok_other.
-                if (answer.ResultCode == Result.ok_other)
+                if (answer.ResultCode == Result.OTHER_ERROR_CODE)
                     AddMessageFormat("Error on line {0}: Returned a result-code of '{1}', and Other-error-code of '{2}'", lineNumber, resultCodeName, answer.ResultOtherCode);
                 else
                     AddMessageFormat("Error on line {0}: Returned a result-code of '{1}'", lineNumber, resultCodeName);
@@ -445,7 +445,7 @@ namespace WisdmDesktopAppWF.UploadWizard
 
                 var resultCodeName = Enum.GetName(answer.ResultCode.GetType(), answer.ResultCode);
 
-                if (answer.ResultCode == Result.ok_other)
+                if (answer.ResultCode == Result.OTHER_ERROR_CODE)
                     AddMessageFormat("Returned a result-code of '{0}', and Other-error-code of '{1}'", resultCodeName, answer.ResultOtherCode);
                 else
                     AddMessageFormat("Returned a result-code of '{0}'", resultCodeName);

@@ -315,7 +315,7 @@ namespace WisdmDesktopAppWF.UploadWizard
             try
             {
                 wsAnswer = SltdServiceHelper.FinalizeInit(HelperFunctions.GetIpsgServiceSettings(), true);
-                if (wsAnswer.ResultCode == Result.Success)
+                if (wsAnswer.ResultCode == Result.NO_ERROR)
                     return true;
             }
             catch (Exception ex)
@@ -327,7 +327,7 @@ namespace WisdmDesktopAppWF.UploadWizard
                 AddMessage(exceptionMessage);
                 return false;
             }
-            if (wsAnswer != null && wsAnswer.ResultCode != Result.Success)
+            if (wsAnswer != null && wsAnswer.ResultCode != Result.NO_ERROR)
             {
                 AddMessageForEachErrorCondition(wsAnswer);
                 return false;
@@ -343,7 +343,7 @@ namespace WisdmDesktopAppWF.UploadWizard
             try
             {
                 wsAnswer = SltdServiceHelper.StartInit(HelperFunctions.GetIpsgServiceSettings(), true);
-                if (wsAnswer.ResultCode == Result.Success)
+                if (wsAnswer.ResultCode == Result.NO_ERROR)
                     return true;
             }
             catch (Exception ex)
@@ -355,7 +355,7 @@ namespace WisdmDesktopAppWF.UploadWizard
                 AddMessage(exceptionMessage);
                 return false;
             }
-            if (wsAnswer != null && wsAnswer.ResultCode != Result.Success)
+            if (wsAnswer != null && wsAnswer.ResultCode != Result.NO_ERROR)
             {
                 AddMessageForEachErrorCondition(wsAnswer);
                 return false;
@@ -390,7 +390,7 @@ namespace WisdmDesktopAppWF.UploadWizard
                     return eUploadResult.CreateError;
 
                 // WRITE TO LOG FILE
-                if (createWsAnswer.ResultCode == Result.Success)
+                if (createWsAnswer.ResultCode == Result.NO_ERROR)
                 {
                     WisdmSltdOperationsArchiveHelper.ArchiveCreateOrUpdateSltdRecord(sltdRecord, createWsAnswer);
                     return eUploadResult.CreateWasSuccessful;
@@ -404,7 +404,7 @@ namespace WisdmDesktopAppWF.UploadWizard
                     {
                         return eUploadResult.UpdateError;
                     }
-                    if (updateWsAnswer.ResultCode == Result.Success)
+                    if (updateWsAnswer.ResultCode == Result.NO_ERROR)
                     {
                         WisdmSltdOperationsArchiveHelper.ArchiveCreateOrUpdateSltdRecord(sltdRecord, updateWsAnswer);
                         return eUploadResult.UpdateWasSuccessful;
@@ -419,10 +419,10 @@ namespace WisdmDesktopAppWF.UploadWizard
                             // If the delete succeeds but the new create fails, the line is still
                             // reported as UpdateError.
                             CreateOrUpdateSltdRecordAnswer deleteAnswer = SltdServiceHelper.DeleteSltdRecord(settings, wisdmRecordDocItemId, true);
-                            if (deleteAnswer != null && deleteAnswer.ResultCode == Result.Success)
+                            if (deleteAnswer != null && deleteAnswer.ResultCode == Result.NO_ERROR)
                             {
                                 CreateOrUpdateSltdRecordAnswer answer = SltdServiceHelper.CreateSLTDRecord(settings, sltdRecord, true);
-                                if (answer != null && answer.ResultCode == Result.Success)
+                                if (answer != null && answer.ResultCode == Result.NO_ERROR)
                                 {
                                     WisdmSltdOperationsArchiveHelper.ArchiveCreateOrUpdateSltdRecord(sltdRecord, updateWsAnswer);
                                     return eUploadResult.UpdateWasSuccessful;
@@ -444,11 +444,11 @@ namespace WisdmDesktopAppWF.UploadWizard
             {
                 return eUploadResult.GeneralError;
             }
-            else if (updateWsAnswer != null && updateWsAnswer.ResultCode != Result.Success)
+            else if (updateWsAnswer != null && updateWsAnswer.ResultCode != Result.NO_ERROR)
             {
                 return eUploadResult.UpdateError;
             }
-            else if (createWsAnswer != null && createWsAnswer.ResultCode != Result.Success)
+            else if (createWsAnswer != null && createWsAnswer.ResultCode != Result.NO_ERROR)
             {
                 return eUploadResult.CreateError;
             }
@@ -470,11 +470,11 @@ namespace WisdmDesktopAppWF.UploadWizard
             {
                 return null;
             }
-            if (searchResult.ResultCode == Result.NoResult)
+            if (searchResult.ResultCode == Result.NO_ANSWER)
             {
                 return null;
             }
-            else if (searchResult.ResultCode == Result.Success)
+            else if (searchResult.ResultCode == Result.NO_ERROR)
             {
                 if (searchResult.SearchResults == null)
                 {
@@ -513,7 +513,7 @@ namespace WisdmDesktopAppWF.UploadWizard
         {
             try
             {
-                if (wsAnswer.ResultCode == Result.OtherThanHandledErrors && wsAnswer.HasErrorInfos())
+                if (wsAnswer.ResultCode == Result.OTHER_ERROR_CODE && wsAnswer.HasErrorInfos())
                 {
                     foreach (infosInfo errorCodeAndMessage in wsAnswer.ErrorInfos.info)
                     {
@@ -550,7 +550,7 @@ namespace WisdmDesktopAppWF.UploadWizard
                     AddMessage(answer.ErrorMessage);
                 }
                 string wsResultCode = Enum.GetName(answer.ResultCode.GetType(), answer.ResultCode);
-                if (answer.ResultCode == Result.OtherThanHandledErrors)
+                if (answer.ResultCode == Result.OTHER_ERROR_CODE)
                 {
                     AddMessageFormat("Error on line {0}: Returned a result-code of '{1}', and Other-error-code of '{2}'", lineNumber, wsResultCode, answer.ResultOtherCode);
                 }
@@ -591,7 +591,7 @@ namespace WisdmDesktopAppWF.UploadWizard
                     AddMessage(answer.ErrorMessage);
                 }
                 string wsResultCode = Enum.GetName(answer.ResultCode.GetType(), answer.ResultCode);
-                if (answer.ResultCode == Result.OtherThanHandledErrors)
+                if (answer.ResultCode == Result.OTHER_ERROR_CODE)
                 {
                     AddMessageFormat("Returned a result-code of '{0}', and Other-error-code of '{1}'", wsResultCode, answer.ResultOtherCode);
                 }

@@ -17,7 +17,6 @@ using WisdmDesktopAppShared.DAL;
 using WisdmDesktopAppShared.DAL.BatchFiles;
 using WisdmDesktopAppShared.Utilites;
 using WisdmDesktopAppShared.Utilities;
-using WisdmDesktopAppShared.Validators;
 using WismdDesktopAppWF.DAL;
 
 namespace WisdmDesktopAppWF.UploadWizard
@@ -180,7 +179,8 @@ namespace WisdmDesktopAppWF.UploadWizard
 
             // The header is read here on the BackgroundWorker thread before any worker exists, so
             // no worker can receive it as data. It counts as a successful "other" line.
-            if (WizardState.FirstLineIsHeader)
+            // A run that continues has skipped (and counted) it already.
+            if (WizardState.FirstLineIsHeader && WizardState.StartingLineIndex == 0)
             {
                 var fileLine = fileAccessor.GetNextLineRecord();
                 var columnsInFile = new List<string>(CsvLineToColumnsParser.ParseCsvLineIntoColumns(fileLine.LineText, WizardState.ColumnSeparatorSafe));
@@ -352,7 +352,7 @@ namespace WisdmDesktopAppWF.UploadWizard
             try
             {
                 answer = SltdServiceHelper.FinalizeInit(HelperFunctions.GetIpsgServiceSettings(), true);
-                if (answer.ResultCode == Result.SUCCESS)
+                if (answer.ResultCode == Result.NO_ERROR)
                 {
                     return true;
                 }
@@ -367,7 +367,7 @@ namespace WisdmDesktopAppWF.UploadWizard
                 AddMessage(errorMsg);
                 return false;
             }
-            else if (answer != null && answer.ResultCode != Result.SUCCESS)
+            else if (answer != null && answer.ResultCode != Result.NO_ERROR)
             {
                 AddMessageForEachErrorCondition(answer);
                 return false;
@@ -382,7 +382,7 @@ namespace WisdmDesktopAppWF.UploadWizard
             try
             {
                 answer = SltdServiceHelper.StartInit(HelperFunctions.GetIpsgServiceSettings(), true);
-                if (answer.ResultCode == Result.SUCCESS)
+                if (answer.ResultCode == Result.NO_ERROR)
                 {
                     return true;
                 }
@@ -397,7 +397,7 @@ namespace WisdmDesktopAppWF.UploadWizard
                 AddMessage(errorMsg);
                 return false;
             }
-            else if (answer != null && answer.ResultCode != Result.SUCCESS)
+            else if (answer != null && answer.ResultCode != Result.NO_ERROR)
             {
                 AddMessageForEachErrorCondition(answer);
                 return false;
@@ -461,12 +461,12 @@ namespace WisdmDesktopAppWF.UploadWizard
                         // check search result to give better error message
                         if (answerSearch != null)
                         {
-                            if (answerSearch.ResultCode == Result.DOES_NOT_EXIST)
+                            if (answerSearch.ResultCode == Result.NO_ANSWER)
                             {
                                 parameters.Page.AddMessageFormat("Error on line {0}; Could not find the SLTD record's Document-Item-Id for DIN '{1}' and Document-Type '{2}'.", translatedLine.LineNumber, sltdRecord.DocumentNR, sltdRecord.DocumentTypeId);
                                 return eUploadResult.UpdateError;
                             }
-                            else if (answerSearch.ResultCode != Result.SUCCESS)
+                            else if (answerSearch.ResultCode != Result.NO_ERROR)
                             {
                                 parameters.Page.AddMessageFormat("Error on line {0}; Failed during search operation for SLTD record with DIN '{1}' and Document-Type '{2}'.", translatedLine.LineNumber, sltdRecord.DocumentNR, sltdRecord.DocumentTypeId);
                                 parameters.Page.AddMessageForEachErrorCondition(answerSearch);
@@ -550,22 +550,22 @@ namespace WisdmDesktopAppWF.UploadWizard
                 parameters.Page.AddMessageFormat("Error on line {0}; {1}", translatedLine.LineNumber, errorMsg);
                 return eUploadResult.GeneralError;
             }
-            else if (answerUpdate != null && answerUpdate.ResultCode != Result.SUCCESS)
+            else if (answerUpdate != null && answerUpdate.ResultCode != Result.NO_ERROR)
             {
                 parameters.Page.AddMessageForEachErrorCondition(answerUpdate, translatedLine.LineNumber);
                 return eUploadResult.UpdateError;
             }
-            else if (answerCreate != null && answerCreate.ResultCode != Result.SUCCESS)
+            else if (answerCreate != null && answerCreate.ResultCode != Result.NO_ERROR)
             {
                 parameters.Page.AddMessageForEachErrorCondition(answerCreate, translatedLine.LineNumber);
                 return eUploadResult.CreateError;
             }
-            else if (answerCreateAgain != null && answerCreateAgain.ResultCode != Result.SUCCESS)
+            else if (answerCreateAgain != null && answerCreateAgain.ResultCode != Result.NO_ERROR)
             {
                 parameters.Page.AddMessageForEachErrorCondition(answerCreateAgain, translatedLine.LineNumber);
                 return eUploadResult.UpdateError;
             }
-            else if (answerDelete != null && answerDelete.ResultCode != Result.SUCCESS)
+            else if (answerDelete != null && answerDelete.ResultCode != Result.NO_ERROR)
             {
                 parameters.Page.AddMessageForEachErrorCondition(answerDelete, translatedLine.LineNumber);
                 return eUploadResult.DeleteError;
@@ -579,7 +579,7 @@ namespace WisdmDesktopAppWF.UploadWizard
         static bool IsSuccessful(CreateOrUpdateSltdRecordAnswer answer)
         {
             if (answer == null) return false;
-            return answer.ResultCode == Result.SUCCESS;
+            return answer.ResultCode == Result.NO_ERROR;
         }
 
         /// <summary>
@@ -591,11 +591,11 @@ namespace WisdmDesktopAppWF.UploadWizard
         {
             if (searchResult == null) return null;
 
-            if (searchResult.ResultCode == Result.DOES_NOT_EXIST) // No records found
+            if (searchResult.ResultCode == Result.NO_ANSWER) // No records found
             {
                 return null;
             }
-            else if (searchResult.ResultCode == Result.SUCCESS) // Record is found
+            else if (searchResult.ResultCode == Result.NO_ERROR) // Record is found
             {
                 if (searchResult.SearchResults == null) return null;
                 if (searchResult.SearchResults.search == null) return null;
@@ -632,7 +632,7 @@ namespace WisdmDesktopAppWF.UploadWizard
         {
             try
             {
-                if (wsAnswer.ResultCode == Result.ERROR && wsAnswer.HasErrorInfos())
+                if (wsAnswer.ResultCode == Result.OTHER_ERROR_CODE && wsAnswer.HasErrorInfos())
                 {
                     foreach (infosInfo errorInfo in wsAnswer.ErrorInfos.info)
                     {
@@ -672,7 +672,7 @@ namespace WisdmDesktopAppWF.UploadWizard
 
                 // should already be a message in the Error-Message XML, but just in case:
                 var resultCodeName = Enum.GetName(answer.ResultCode.GetType(), answer.ResultCode);
-                if (answer.ResultCode == Result.ERROR)
+                if (answer.ResultCode == Result.OTHER_ERROR_CODE)
                 {
                     AddMessageFormat("Error on line {0}: Returned a result-code of '{1}', and Other-error-code of '{2}'", lineNumber, resultCodeName, answer.ResultOtherCode);
                 }
@@ -713,7 +713,7 @@ namespace WisdmDesktopAppWF.UploadWizard
 
                 // should already be a message in the Error-Message XML, but just in case:
                 var resultCodeName = Enum.GetName(answer.ResultCode.GetType(), answer.ResultCode);
-                if (answer.ResultCode == Result.ERROR)
+                if (answer.ResultCode == Result.OTHER_ERROR_CODE)
                 {
                     AddMessageFormat("Returned a result-code of '{0}', and Other-error-code of '{1}'", resultCodeName, answer.ResultOtherCode);
                 }
