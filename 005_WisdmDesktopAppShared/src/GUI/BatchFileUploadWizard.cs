@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using WisdmDesktopAppShared.DAL.BatchFiles;
+using WisdmDesktopAppShared.Utilities;
 
 namespace WisdmDesktopAppShared.GUI
 {
@@ -56,7 +57,7 @@ namespace WisdmDesktopAppShared.GUI
 
             Controls.Add(panel_Main);
             Controls.Add(panel_Buttons);
-            Text = title;
+            Text = FormUtilities.AmmendDialogTitle(title);
             ClientSize = new Size(780, 560);
             MinimizeBox = false;
             StartPosition = FormStartPosition.CenterParent;
