@@ -58,7 +58,7 @@ namespace WisdmDesktopAppShared.GUI
             Controls.Add(panel_Main);
             Controls.Add(panel_Buttons);
             Text = FormUtilities.AmmendDialogTitle(title);
-            ClientSize = new Size(780, 560);
+            ClientSize = new Size(780, 640);
             MinimizeBox = false;
             StartPosition = FormStartPosition.CenterParent;
         }
