@@ -17,6 +17,7 @@ namespace WismdDesktopAppWF
             ClientSize = new System.Drawing.Size(320, 160);
             flowLayoutPanel_Screens = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, Padding = new Padding(12) };
             Controls.Add(flowLayoutPanel_Screens);
+            AddScreenButton("button_BatchUpload", "Batch upload", (sender, e) => new WisdmDesktopAppWF.UploadWizard.SltdBFUploadWizard().ShowDialog(this));
         }
 
         private void AddScreenButton(string name, string text, EventHandler onClick)
