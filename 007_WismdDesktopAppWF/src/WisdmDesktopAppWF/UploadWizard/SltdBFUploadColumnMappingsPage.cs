@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using VelviRa.Common;
 using WisdmDesktopAppShared.DAL.BatchFiles;
 using WisdmDesktopAppShared.GUI;
 using WismdDesktopAppWF.UploadWizard.Data;
@@ -104,8 +105,16 @@ namespace WisdmDesktopAppWF.UploadWizard
             return recordColumns.Select(column => copiedColumnMappings.First(m => m.TargetColumn.Name == column.Name)).ToList();
         }
 
+        /// <summary>
+        /// The mapped file column; a field never mapped yet gets the column with its expected
+        /// header, if the file has one.
+        /// </summary>
         FileColumn FindFileColumn(ColumnMapping columnMapping)
         {
+            if (columnMapping.SourceType == ColumnMapping.eSourceType.Undefined)
+            {
+                return WizardState.FileColumns.FirstOrDefault(c => columnMapping.TargetColumn.ExpectedFileHeader.NotNullOrEmpty() && c.ColumnHeader == columnMapping.TargetColumn.ExpectedFileHeader);
+            }
             if (columnMapping.SourceType != ColumnMapping.eSourceType.File_Column || !columnMapping.HasSourceFileColumn) return null;
             return WizardState.FileColumns.FirstOrDefault(c => c.ColumnNumber == columnMapping.SourceFileColumn.ColumnNumber);
         }
