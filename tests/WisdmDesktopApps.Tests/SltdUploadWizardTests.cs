@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Threading.Tasks;
@@ -17,10 +18,6 @@ using WisdmDesktopAppShared.GUI;
 using WisdmDesktopAppWF.UploadWizard;
 using WisdmServicesStandIn;
 using Xunit;
-
-// The wizard tests point the saved settings at their own stand-in and drive forms; no other test
-// may change the settings or run forms meanwhile.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace WisdmDesktopApps.Tests
 {
@@ -114,6 +111,9 @@ namespace WisdmDesktopApps.Tests
         /// </summary>
         static void OnUiThread(Action action)
         {
+            // Under Mono its posting control is made by the first thread that touches it: let
+            // that be the test runner's thread, which the other screen tests pump.
+            RuntimeHelpers.RunClassConstructor(typeof(WindowsFormsSynchronizationContext).TypeHandle);
             Exception failure = null;
             var thread = new Thread(() =>
             {
