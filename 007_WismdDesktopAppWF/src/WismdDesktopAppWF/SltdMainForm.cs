@@ -21,6 +21,7 @@ namespace WismdDesktopAppWF
             AddScreenButton("button_CreateSltdRecord", "Create SLTD record", (sender, e) => ShowScreen(new CreateSltdForm()));
             AddScreenButton("button_StatisticsReport", "Statistics report", (sender, e) => ShowScreen(new SltdStatisticsReportForm()));
             AddScreenButton("button_Settings", "Settings", (sender, e) => ShowScreen(new SettingsDialog()));
+            AddScreenButton("button_BatchUpload", "Batch upload", (sender, e) => ShowScreen(new WisdmDesktopAppWF.UploadWizard.SltdBFUploadWizard()));
         }
 
         private void ShowScreen(Form screen)
