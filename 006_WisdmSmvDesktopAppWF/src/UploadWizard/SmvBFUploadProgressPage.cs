@@ -286,7 +286,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
             try
             {
                 answer = SmvServiceHelper.FinalizeInit(HelperFunctions.GetIpsgServiceSettings(), true);
-                if (answer.ResultCode == WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.success)
+                if (answer.ResultCode == WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.NO_ERROR)
                 {
                     return true;
                 }
@@ -302,7 +302,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
                 return false;
             }
 
-            if (answer != null && answer.ResultCode != WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.success)
+            if (answer != null && answer.ResultCode != WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.NO_ERROR)
             {
                 AddMessageForEachErrorCondition(answer);
                 return false;
@@ -321,7 +321,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
             try
             {
                 answer = SmvServiceHelper.StartInit(HelperFunctions.GetIpsgServiceSettings(), true);
-                if (answer.ResultCode == WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.success)
+                if (answer.ResultCode == WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.NO_ERROR)
                 {
                     return true;
                 }
@@ -337,7 +337,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
                 return false;
             }
 
-            if (answer != null && answer.ResultCode != WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.success)
+            if (answer != null && answer.ResultCode != WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.NO_ERROR)
             {
                 AddMessageForEachErrorCondition(answer);
                 return false;
@@ -373,7 +373,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
                     return UploadResult.CreateError;
                 }
 
-                if (answerCreate.ResultCode == WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.success)
+                if (answerCreate.ResultCode == WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.NO_ERROR)
                 {
                     WisdmSmvOperationsArchiveHelper.ArchiveCreateOrUpdateSmvRecord(smvRecord, answerCreate);
                     return UploadResult.CreateWasSuccessful;
@@ -388,7 +388,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
                         return UploadResult.UpdateError;
                     }
 
-                    if (answerUpdate.ResultCode == WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.success)
+                    if (answerUpdate.ResultCode == WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.NO_ERROR)
                     {
                         WisdmSmvOperationsArchiveHelper.ArchiveCreateOrUpdateSmvRecord(smvRecord, answerUpdate);
                         return UploadResult.UpdateWasSuccessful;
@@ -409,13 +409,13 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
             // Update failure is checked before create failure on purpose. When an update was
             // attempted, the create answer is also non-success, so reversing these checks would
             // report the line as a create error.
-            if (answerUpdate != null && answerUpdate.ResultCode != WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.success)
+            if (answerUpdate != null && answerUpdate.ResultCode != WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.NO_ERROR)
             {
                 AddMessageForEachErrorCondition(answerUpdate, translatedLine.LineNumber);
                 return UploadResult.UpdateError;
             }
 
-            if (answerCreate != null && answerCreate.ResultCode != WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.success)
+            if (answerCreate != null && answerCreate.ResultCode != WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.NO_ERROR)
             {
                 AddMessageForEachErrorCondition(answerCreate, translatedLine.LineNumber);
                 return UploadResult.CreateError;
@@ -445,7 +445,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
 
                 string resCode = Enum.GetName(answer.ResultCode.GetType(), answer.ResultCode);
                 
-                if (answer.ResultCode == WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.other)
+                if (answer.ResultCode == WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.OTHER_ERROR_CODE)
                 {
                     AddMessageFormat("Returned a result-code of '{0}', and Other-error-code of '{1}'", resCode, answer.ResultOtherCode);
                 }
@@ -490,7 +490,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
 
                 string resCode = Enum.GetName(answer.ResultCode.GetType(), answer.ResultCode);
                 
-                if (answer.ResultCode == WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.other)
+                if (answer.ResultCode == WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.OTHER_ERROR_CODE)
                 {
                     AddMessageFormat("Error on line {0}: Returned a result-code of '{1}', and Other-error-code of '{2}'", lineNumber, resCode, answer.ResultOtherCode);
                 }

@@ -357,7 +357,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
             try
             {
                 answer = SmvServiceHelper.FinalizeInit(HelperFunctions.GetIpsgServiceSettings(), true);
-                if (answer.ResultCode == WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.Successful)
+                if (answer.ResultCode == WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.NO_ERROR)
                 {
                     return true;
                 }
@@ -373,7 +373,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
                 return false;
             }
 
-            if (answer != null && answer.ResultCode != WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.Successful)
+            if (answer != null && answer.ResultCode != WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.NO_ERROR)
             {
                 AddMessageForEachErrorCondition(answer);
                 return false;
@@ -393,7 +393,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
             try
             {
                 answer = SmvServiceHelper.StartInit(HelperFunctions.GetIpsgServiceSettings(), true);
-                if (answer.ResultCode == WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.Successful)
+                if (answer.ResultCode == WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.NO_ERROR)
                 {
                     return true;
                 }
@@ -409,7 +409,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
                 return false;
             }
 
-            if (answer != null && answer.ResultCode != WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.Successful)
+            if (answer != null && answer.ResultCode != WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.NO_ERROR)
             {
                 AddMessage(answer.ErrorMessage);
                 return false;
@@ -446,7 +446,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
                     return eUploadResult.CreateError;
                 }
 
-                if (answerCreate.ResultCode == WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.Successful)
+                if (answerCreate.ResultCode == WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.NO_ERROR)
                 {
                     WisdmSmvOperationsArchiveHelper.ArchiveCreateOrUpdateSmvRecord(smvRecord, answerCreate);
                     return eUploadResult.CreateWasSuccessful;
@@ -459,7 +459,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
                     {
                         return eUploadResult.UpdateError;
                     }
-                    if (answerUpdate.ResultCode == WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.Successful)
+                    if (answerUpdate.ResultCode == WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.NO_ERROR)
                     {
                         WisdmSmvOperationsArchiveHelper.ArchiveCreateOrUpdateSmvRecord(smvRecord, answerUpdate);
                         return eUploadResult.UpdateWasSuccessful;
@@ -480,12 +480,12 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
             }
             // Update is checked first. An update is only sent after the create failed, so it is
             // the more specific failure.
-            if (update != null && update.ResultCode != WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.Successful)
+            if (update != null && update.ResultCode != WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.NO_ERROR)
             {
                 AddMessageForEachErrorCondition(update, translatedLine.LineNumber);
                 return eUploadResult.UpdateError;
             }
-            else if (create != null && create.ResultCode != WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.Successful)
+            else if (create != null && create.ResultCode != WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.NO_ERROR)
             {
                 AddMessageForEachErrorCondition(create, translatedLine.LineNumber);
                 return eUploadResult.CreateError;
@@ -512,7 +512,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
                 // the message.
                 string resultName = Enum.GetName(answer.ResultCode.GetType(), answer.ResultCode);
 
-                if (answer.ResultCode == WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.OtherError)
+                if (answer.ResultCode == WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.OTHER_ERROR_CODE)
                 {
                     AddMessageFormat(
                         "Error on line {0}: Returned a result-code of '{1}', and Other-error-code of '{2}'",
@@ -557,7 +557,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
 
                 string resultName = Enum.GetName(answer.ResultCode.GetType(), answer.ResultCode);
 
-                if (answer.ResultCode == WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.OtherError)
+                if (answer.ResultCode == WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.OTHER_ERROR_CODE)
                 {
                     AddMessageFormat(
                         "Returned a result-code of '{0}', and Other-error-code of '{1}'",

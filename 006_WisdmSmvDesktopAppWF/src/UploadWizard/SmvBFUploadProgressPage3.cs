@@ -200,7 +200,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
             // The header is taken from the shared accessor before any worker thread starts, so no
             // thread can read it as a data line. It is counted as a successful "other" line, not
             // as a create or update.
-            if (WizardState.FirstLineIsHeader)
+            if (WizardState.FirstLineIsHeader && WizardState.StartingLineIndex == 0)
             {
                 FileLineRecord headerLineRecord = fileAccessor.GetNextLineRecord();
                 List<string> translatedColumns = new List<string>(CsvLineToColumnsParser.ParseCsvLineIntoColumns(headerLineRecord.LineText, WizardState.ColumnSeparatorSafe));
@@ -398,7 +398,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
             try
             {
                 answer = SmvServiceHelper.FinalizeInit(HelperFunctions.GetIpsgServiceSettings(), true);
-                if (answer.ResultCode == WisdmSmvServiceRef.Result.Success)
+                if (answer.ResultCode == WisdmSmvServiceRef.Result.NO_ERROR)
                 {
                     return true;
                 }
@@ -415,7 +415,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
                 return false;
             }
 
-            if (answer != null && answer.ResultCode != WisdmSmvServiceRef.Result.Success)
+            if (answer != null && answer.ResultCode != WisdmSmvServiceRef.Result.NO_ERROR)
             {
                 AddMessageForEachErrorCondition(answer);
 
@@ -436,7 +436,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
             try
             {
                 answer = SmvServiceHelper.StartInit(HelperFunctions.GetIpsgServiceSettings(), true);
-                if (answer.ResultCode == WisdmSmvServiceRef.Result.Success)
+                if (answer.ResultCode == WisdmSmvServiceRef.Result.NO_ERROR)
                 {
                     return true;
                 }
@@ -453,7 +453,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
                 return false;
             }
 
-            if (answer != null && answer.ResultCode != WisdmSmvServiceRef.Result.Success)
+            if (answer != null && answer.ResultCode != WisdmSmvServiceRef.Result.NO_ERROR)
             {
                 AddMessageForEachErrorCondition(answer);
 
@@ -499,7 +499,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
                     return eUploadResult.CreateError;
                 }
 
-                if (answerCreate.ResultCode == WisdmSmvServiceRef.Result.Success)
+                if (answerCreate.ResultCode == WisdmSmvServiceRef.Result.NO_ERROR)
                 {
                     WisdmSmvOperationsArchiveHelper.ArchiveCreateOrUpdateSmvRecord(smvRecord, answerCreate);
                     return eUploadResult.CreateWasSuccessful;
@@ -513,7 +513,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
                         return eUploadResult.UpdateError;
                     }
 
-                    if (answerUpdate.ResultCode == WisdmSmvServiceRef.Result.Success)
+                    if (answerUpdate.ResultCode == WisdmSmvServiceRef.Result.NO_ERROR)
                     {
                         WisdmSmvOperationsArchiveHelper.ArchiveCreateOrUpdateSmvRecord(smvRecord, answerUpdate);
                         return eUploadResult.UpdateWasSuccessful;
@@ -534,13 +534,13 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
             // Checked before the create answer because, once an update was tried, the create
             // answer is always non-success too. The update result is the one that decides the
             // line.
-            if (answerUpdate != null && answerUpdate.ResultCode != WisdmSmvServiceRef.Result.Success)
+            if (answerUpdate != null && answerUpdate.ResultCode != WisdmSmvServiceRef.Result.NO_ERROR)
             {
                 parameters.Page.AddMessageForEachErrorCondition(answerUpdate, translatedLine.LineNumber);
                 return eUploadResult.UpdateError;
             }
 
-            if (answerCreate != null && answerCreate.ResultCode != WisdmSmvServiceRef.Result.Success)
+            if (answerCreate != null && answerCreate.ResultCode != WisdmSmvServiceRef.Result.NO_ERROR)
             {
                 parameters.Page.AddMessageForEachErrorCondition(answerCreate, translatedLine.LineNumber);
                 return eUploadResult.CreateError;
@@ -569,7 +569,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
                     AddMessage(answer.ErrorMessage);
                 }
                 String result = Enum.GetName(answer.ResultCode.GetType(), answer.ResultCode);
-                if (answer.ResultCode == WisdmSmvServiceRef.Result.Other_Error)
+                if (answer.ResultCode == WisdmSmvServiceRef.Result.OTHER_ERROR_CODE)
                 {
                     AddMessageFormat("Error on line {0}: Returned a result-code of '{1}', and Other-error-code of '{2}'", lineNumber, result, answer.ResultOtherCode);
                 }
@@ -613,7 +613,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
                     AddMessage(answer.ErrorMessage);
                 }
                 String result = Enum.GetName(answer.ResultCode.GetType(), answer.ResultCode);
-                if (answer.ResultCode == WisdmSmvServiceRef.Result.Other_Error)
+                if (answer.ResultCode == WisdmSmvServiceRef.Result.OTHER_ERROR_CODE)
                 {
                     AddMessageFormat("Returned a result-code of '{0}', and Other-error-code of '{1}'", result, answer.ResultOtherCode);
                 }

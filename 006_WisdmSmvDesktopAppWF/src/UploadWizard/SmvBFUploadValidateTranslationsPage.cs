@@ -282,7 +282,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
     private bool ValidateSourceValue(string sourceValue, ColumnMapping colMap, ref string errorMessage)
     {
       // Some mapping types we do not care about what the original value is.
-      if (colMap.SourceType == ColumnMapping.eSourceType.BlankValue)
+      if (colMap.SourceType == ColumnMapping.eSourceType.Constant)
       {
         // BlankValue skips only the source checks; ValidateTranslatedValue still runs for this
         // column.
@@ -309,7 +309,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
       }
  
       // Handle the lookup using the custom lookup values.
-      if (column.DisplayDataType == RecordColumn.eDisplayDataType.DropDownCustomLookup)
+      if (column.DisplayDataType == RecordColumn.eDisplayDataType.Lookup)
       {
         // An empty list reports "no custom lookup mapping for file value", while a null list
         // reports "does not have any custom lookup mappings".
@@ -381,7 +381,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
       //
       switch (column.DisplayDataType)
       {
-        case RecordColumn.eDisplayDataType.TextBox:
+        case RecordColumn.eDisplayDataType.Text:
           // Check the min length and max lengths.
           if (column.MaxLength > 0 && translatedValue.Length > column.MaxLength)
           {
@@ -411,7 +411,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
             return false;
           }
           break;
-        case RecordColumn.eDisplayDataType.NumberRange:
+        case RecordColumn.eDisplayDataType.Date:
           if (column.MaxValue.NotNullOrEmpty() && column.MinValue.NotNullOrEmpty())
           {
             errorMessage = string.Format("The field '{0}' must be a value between {1} and {2}.", column.DisplayName,
@@ -436,7 +436,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
       //
       // 3. Check for items using custom lookup columns.
       //
-      if (column.DisplayDataType == RecordColumn.eDisplayDataType.DropDownCustomLookup)
+      if (column.DisplayDataType == RecordColumn.eDisplayDataType.Lookup)
       {
         // This queries the lookup table once per cell of every such column, on the background
         // thread, so large files make many calls.

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using WisdmSmvDesktopAppWF.DAL;
 using WisdmDesktopAppShared.GUI;
-using WisdmDesktopAppShared.DAL.TecsDAL;
 using System.IO;
 using WisdmDesktopAppShared.DAL.BatchFiles;
 using System.Threading;

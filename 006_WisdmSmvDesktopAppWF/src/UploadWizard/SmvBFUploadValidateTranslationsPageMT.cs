@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using WisdmDesktopAppShared.DAL.BatchFiles;
-using WisdmDesktopAppShared.DAL.TecsDAL;
 using WisdmDesktopAppShared.GUI;
 using WisdmDesktopAppShared.Utilites;
 using WisdmSmvDesktopAppWF.DAL;
@@ -405,7 +404,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
 
 			switch (col.DisplayDataType)
 			{
-				case RecordColumn.eDisplayDataType.STRING:
+				case RecordColumn.eDisplayDataType.Text:
 					if (col.MaxLength > 0)
 					{
 						if (translatedValue.Length > col.MaxLength)
@@ -424,7 +423,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
 					}
 
 					break;
-				case RecordColumn.eDisplayDataType.INT:
+				case RecordColumn.eDisplayDataType.Number:
 					int intVal = ConvertSafe.ToInt(translatedValue);
 
 					int maxVal = ConvertSafe.ToInt(col.MaxValue);
@@ -441,7 +440,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
 						return false;
 					}
 					break;
-				case RecordColumn.eDisplayDataType.DATE:
+				case RecordColumn.eDisplayDataType.Date:
 					// Both Max & Min!
 					if (col.MaxValue.NotNullOrEmpty() && col.MinValue.NotNullOrEmpty())
 					{
@@ -461,7 +460,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
 						return false;
 					}
 					break;
-				case RecordColumn.eDisplayDataType.CUSTOM_LOOKUP:
+				case RecordColumn.eDisplayDataType.Lookup:
 					// With no custom lookup list on the mapping, the translated value is not
 					// checked against the lookup table.
 					if (colMap.CustomLookupValues != null)
@@ -497,7 +496,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
 			ColumnMapping colMap,
 			ref string errorMessage)
 		{
-			if (colMap.SourceType == ColumnMapping.eSourceType.TYPE_CONSTANT)
+			if (colMap.SourceType == ColumnMapping.eSourceType.Constant)
 			{
 				// there is no source value to validate...
 				return true;
@@ -522,7 +521,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
 			// the source value is not null or empty..verify properties
 			switch (col.DisplayDataType)
 			{
-				case RecordColumn.eDisplayDataType.CUSTOM_LOOKUP:
+				case RecordColumn.eDisplayDataType.Lookup:
 
 					// verify that the source value is found in the 
 					// custom lookup!
