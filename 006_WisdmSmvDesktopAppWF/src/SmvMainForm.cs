@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using WisdmDesktopAppShared.DAL;
+using WisdmSmvDesktopAppWF.UploadWizard;
 
 namespace WisdmSmvDesktopAppWF
 {
@@ -17,6 +18,7 @@ namespace WisdmSmvDesktopAppWF
             ClientSize = new System.Drawing.Size(320, 120);
             flowLayoutPanel_Screens = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, Padding = new Padding(12) };
             Controls.Add(flowLayoutPanel_Screens);
+            AddScreenButton("button_BatchUpload", "&Batch upload", (s, e) => { using (var wizard = new SmvBFUploadWizard()) wizard.ShowDialog(this); });
             AddScreenButton("button_About", "&About", (s, e) => { using (var dialog = new SmvAboutDialog()) dialog.ShowDialog(this); });
         }
 

@@ -38,6 +38,11 @@ namespace WisdmServicesStandIn
         public CreateOrUpdateSMVRecordResponse CreateOrUpdateSMVRecord(CreateOrUpdateSMVRecordRequest request)
         {
             SmvRecordParameter vehicle = XmlSerializationHelper.Deserialize<SmvRecordParameter>(request.XMLDatas.OuterXml);
+            // A vehicle without a vin is refused (err 101).
+            if (string.IsNullOrEmpty(vehicle.vin))
+            {
+                return new CreateOrUpdateSMVRecordResponse(Refused(101, "The vin is required."));
+            }
             lock (_lock)
             {
                 if (string.IsNullOrEmpty(vehicle.item_id))
