@@ -7,6 +7,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
+using VelviRa.Common.Serialization;
 using WisdmDesktopAppShared.DAL;
 using WisdmDesktopAppShared.DAL.BatchFiles;
 using WisdmDesktopAppShared.GUI;
@@ -103,6 +104,7 @@ namespace WisdmDesktopApps.Tests
         [Fact]
         public void AFileOfSeveralVehiclesUploads_AndTheSameFileAgainUpdatesThem()
         {
+            DateTime started = DateTime.UtcNow.AddSeconds(-1);
             string file = WriteFile(Header, "VIN0000001,FORD,Focus,Red,E1", "VIN0000002,BMW,X5,Blue,E2", "VIN0000003,TOYO,Yaris,Black,");
             BatchFileSettings first = Upload(file, fullRefresh: false, mapVinWithTheMappingWizard: true);
             Assert.Equal(new[] { 4, 4, 0, 3, 0 }, new[] { first.LinesProcessed, first.LinesSuccessful, first.LinesFailed, first.NumberOfCreates, first.NumberOfUpdates });
@@ -113,6 +115,10 @@ namespace WisdmDesktopApps.Tests
             BatchFileSettings second = Upload(file, fullRefresh: false, mapColumns: false);
             Assert.Equal(new[] { 4, 4, 0, 0, 3 }, new[] { second.LinesProcessed, second.LinesSuccessful, second.LinesFailed, second.NumberOfCreates, second.NumberOfUpdates });
             Assert.Equal(new[] { "VIN0000001 FORD Focus BLU FRA ENG:E1", "VIN0000002 BMW X5 BLU FRA ENG:E9", "VIN0000003 TOYO Yaris BLK FRA " }, StoredVehicles());
+
+            // The audit trail keeps both uploads: the create (no item id sent) and the update.
+            string itemId = _server.Smv.Vehicles.Single(v => v.vin == "VIN0000001").item_id;
+            Assert.Equal(new[] { "=" + itemId + " RED", itemId + "=" + itemId + " BLU" }, AuditedOperations(started, "VIN0000001"));
         }
 
         [Fact]
@@ -176,6 +182,20 @@ namespace WisdmDesktopApps.Tests
         {
             return _server.Smv.Vehicles.Select(v => string.Join(" ", v.vin, v.make, v.model, v.color_id, v.theft_country_id,
                 string.Join(",", v.numbers.Select(n => n.type_id + ":" + n.number)))).OrderBy(v => v).ToArray();
+        }
+
+        /// <summary>
+        /// The operations on the vin in the audit files written since a time: item id sent=item id
+        /// answered, and the colour.
+        /// </summary>
+        private static string[] AuditedOperations(DateTime since, string vin)
+        {
+            return new DirectoryInfo(Path.Combine(Application.CommonAppDataPath, "AuditTrail")).GetFiles("Wisdm_Ops_*.xml")
+                .Where(f => f.LastWriteTimeUtc >= since).OrderBy(f => f.Name)
+                .SelectMany(f => XmlSerializationHelper.Deserialize<List<WisdmOperation>>(File.ReadAllText(f.FullName)))
+                .Select(o => new { Sent = o.Parameters.ToDictionary(p => p.Name, p => p.Value), Answered = o.ResultDocItemId })
+                .Where(o => o.Sent["vin"] == vin)
+                .Select(o => o.Sent["item_id"] + "=" + o.Answered + " " + o.Sent["color_id"]).ToArray();
         }
 
         private static SmvBFUploadWizard OpenAtValidation(string file, bool fullRefresh, bool mapColumns = true, bool mapVinWithTheMappingWizard = false)

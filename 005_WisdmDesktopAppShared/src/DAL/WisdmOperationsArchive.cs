@@ -147,7 +147,7 @@ namespace WisdmDesktopAppShared.DAL
 
         private static void ResetFilePath()
         {
-            _filePath = BuildNewLogFilePath();
+            _filePath = null;
         }
 
         private static string BuildNewLogFilePath()
