@@ -22,7 +22,7 @@ namespace WisdmServicesStandIn
     /// refresh) the documents not sent again are removed at FinalizeInit. Statistics count the
     /// stored documents: TOTAL, and TOTAL_FOR_{type_id} per document type.
     /// </summary>
-    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple, UseSynchronizationContext = false)]
     public class SltdStandInService : WSSLTDSoap
     {
         private readonly object _lock = new object();

@@ -11,7 +11,7 @@ using WebServiceHelper.Wisdm.SMV.WisdmSmvInfosServiceRef;
 
 namespace WisdmServicesStandIn
 {
-    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple, UseSynchronizationContext = false)]
     public class SmvInfosStandInService : infosSoap
     {
         private readonly Dictionary<string, string> _schemaFilesByKey;

@@ -19,7 +19,7 @@ namespace WisdmServicesStandIn
     /// (err 104 for an unknown one). SearchVehicle finds the stored vehicles by vin. Between StartInit
     /// and FinalizeInit (a full refresh) the vehicles not sent again are removed at FinalizeInit.
     /// </summary>
-    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple, UseSynchronizationContext = false)]
     public class SmvStandInService : WSSMVSoap
     {
         public const string VehicleListNamespace = "urn:interpol:ws:smv:vehicle:list";
