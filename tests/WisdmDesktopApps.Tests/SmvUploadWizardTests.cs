@@ -17,15 +17,14 @@ using WisdmSmvDesktopAppWF.UploadWizard;
 using WisdmSmvDesktopAppWF.UploadWizard.ColumnMappings;
 using Xunit;
 
-// The wizards read the one saved web-service settings and previous column mappings of the
-// process, and answer modal windows from Application.OpenForms: no two tests may run at once.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace WisdmDesktopApps.Tests
 {
     /// <summary>
     /// The SMV batch upload wizard as the main window opens it, walked with its buttons against the
     /// stand-in server started in-process: choose the file, map its columns, validate, upload.
+    /// They rely on the test assembly running no two tests at once (SltdScreensTests.cs): the
+    /// wizards read the process's one saved settings and previous column mappings, and modal
+    /// windows are answered from Application.OpenForms.
     /// </summary>
     public class SmvUploadWizardTests : IDisposable
     {
@@ -33,8 +32,6 @@ namespace WisdmDesktopApps.Tests
         private readonly string _folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         private readonly string _settingsFile = Path.Combine(Application.CommonAppDataPath, "UserDefinedSettings.xml");
         private readonly string _previousSettings;
-        private readonly string _mappingsFile = Path.Combine(Application.CommonAppDataPath, "Prev_Column_Mappings.xml");
-        private readonly string _previousMappings;
         private readonly StandInServer _server;
 
         public SmvUploadWizardTests()
@@ -48,9 +45,6 @@ namespace WisdmDesktopApps.Tests
             _server = StandInServer.Start(port);
 
             _previousSettings = File.Exists(_settingsFile) ? File.ReadAllText(_settingsFile) : null;
-            // Each test starts with no previous column mappings.
-            _previousMappings = File.Exists(_mappingsFile) ? File.ReadAllText(_mappingsFile) : null;
-            File.Delete(_mappingsFile);
             Settings.SaveSettings(new SettingsRecord { WebServiceUrl = "http://localhost:" + port + StandInServer.SmvPath, WebServiceUserId = "user", WebServicePassword = "secret", WebServiceUserInfoUserName = "officer", WereValidated = true });
         }
 
@@ -58,7 +52,6 @@ namespace WisdmDesktopApps.Tests
         {
             _server.Dispose();
             if (_previousSettings == null) File.Delete(_settingsFile); else File.WriteAllText(_settingsFile, _previousSettings);
-            if (_previousMappings == null) File.Delete(_mappingsFile); else File.WriteAllText(_mappingsFile, _previousMappings);
             typeof(Settings).GetField("_settings", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
             Directory.Delete(_folder, true);
         }
@@ -104,21 +97,21 @@ namespace WisdmDesktopApps.Tests
         [Fact]
         public void AFileOfSeveralVehiclesUploads_AndTheSameFileAgainUpdatesThem()
         {
-            DateTime started = DateTime.UtcNow.AddSeconds(-1);
-            string file = WriteFile(Header, "VIN0000001,FORD,Focus,Red,E1", "VIN0000002,BMW,X5,Blue,E2", "VIN0000003,TOYO,Yaris,Black,");
+            DateTime started = DateTime.UtcNow;
+            string file = WriteFile(Header, "UPD0000001,FORD,Focus,Red,E1", "UPD0000002,BMW,X5,Blue,E2", "UPD0000003,TOYO,Yaris,Black,");
             BatchFileSettings first = Upload(file, fullRefresh: false, mapVinWithTheMappingWizard: true);
             Assert.Equal(new[] { 4, 4, 0, 3, 0 }, new[] { first.LinesProcessed, first.LinesSuccessful, first.LinesFailed, first.NumberOfCreates, first.NumberOfUpdates });
-            Assert.Equal(new[] { "VIN0000001 FORD Focus RED FRA ENG:E1", "VIN0000002 BMW X5 BLU FRA ENG:E2", "VIN0000003 TOYO Yaris BLK FRA " }, StoredVehicles());
+            Assert.Equal(new[] { "UPD0000001 FORD Focus RED FRA ENG:E1", "UPD0000002 BMW X5 BLU FRA ENG:E2", "UPD0000003 TOYO Yaris BLK FRA " }, StoredVehicles());
 
             // The second file keeps the columns of the first, so the previous mappings are carried over as they are.
-            File.WriteAllLines(file, new[] { Header, "VIN0000001,FORD,Focus,Blue,E1", "VIN0000002,BMW,X5,Blue,E9", "VIN0000003,TOYO,Yaris,Black," });
+            File.WriteAllLines(file, new[] { Header, "UPD0000001,FORD,Focus,Blue,E1", "UPD0000002,BMW,X5,Blue,E9", "UPD0000003,TOYO,Yaris,Black," });
             BatchFileSettings second = Upload(file, fullRefresh: false, mapColumns: false);
             Assert.Equal(new[] { 4, 4, 0, 0, 3 }, new[] { second.LinesProcessed, second.LinesSuccessful, second.LinesFailed, second.NumberOfCreates, second.NumberOfUpdates });
-            Assert.Equal(new[] { "VIN0000001 FORD Focus BLU FRA ENG:E1", "VIN0000002 BMW X5 BLU FRA ENG:E9", "VIN0000003 TOYO Yaris BLK FRA " }, StoredVehicles());
+            Assert.Equal(new[] { "UPD0000001 FORD Focus BLU FRA ENG:E1", "UPD0000002 BMW X5 BLU FRA ENG:E9", "UPD0000003 TOYO Yaris BLK FRA " }, StoredVehicles());
 
             // The audit trail keeps both uploads: the create (no item id sent) and the update.
-            string itemId = _server.Smv.Vehicles.Single(v => v.vin == "VIN0000001").item_id;
-            Assert.Equal(new[] { "=" + itemId + " RED", itemId + "=" + itemId + " BLU" }, AuditedOperations(started, "VIN0000001"));
+            string itemId = _server.Smv.Vehicles.Single(v => v.vin == "UPD0000001").item_id;
+            Assert.Equal(new[] { "=" + itemId + " RED", itemId + "=" + itemId + " BLU" }, AuditedOperations(started, "UPD0000001"));
         }
 
         [Fact]
@@ -204,6 +197,11 @@ namespace WisdmDesktopApps.Tests
             wizard.Show();
             Find<TextBox>(wizard, "textBox_FilePath").Text = file;
             Find<CheckBox>(wizard, "checkBox_FullRefresh").Checked = fullRefresh;
+            if (mapColumns)
+            {
+                // No previous mappings (of another test) are carried over.
+                File.Delete(Path.Combine(Application.CommonAppDataPath, "Prev_Column_Mappings.xml"));
+            }
             Next(wizard);
 
             Assert.IsType<SmvBFUploadColumnMappingsPage>(wizard.CurrentPage);
