@@ -404,7 +404,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
 
 			switch (col.DisplayDataType)
 			{
-				case RecordColumn.eDisplayDataType.STRING:
+				case RecordColumn.eDisplayDataType.Text:
 					if (col.MaxLength > 0)
 					{
 						if (translatedValue.Length > col.MaxLength)
@@ -423,7 +423,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
 					}
 
 					break;
-				case RecordColumn.eDisplayDataType.INT:
+				case RecordColumn.eDisplayDataType.Number:
 					int intVal = ConvertSafe.ToInt(translatedValue);
 
 					int maxVal = ConvertSafe.ToInt(col.MaxValue);
@@ -440,7 +440,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
 						return false;
 					}
 					break;
-				case RecordColumn.eDisplayDataType.DATE:
+				case RecordColumn.eDisplayDataType.Date:
 					// Both Max & Min!
 					if (col.MaxValue.NotNullOrEmpty() && col.MinValue.NotNullOrEmpty())
 					{
@@ -460,7 +460,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
 						return false;
 					}
 					break;
-				case RecordColumn.eDisplayDataType.CUSTOM_LOOKUP:
+				case RecordColumn.eDisplayDataType.Lookup:
 					// With no custom lookup list on the mapping, the translated value is not
 					// checked against the lookup table.
 					if (colMap.CustomLookupValues != null)
@@ -496,7 +496,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
 			ColumnMapping colMap,
 			ref string errorMessage)
 		{
-			if (colMap.SourceType == ColumnMapping.eSourceType.TYPE_CONSTANT)
+			if (colMap.SourceType == ColumnMapping.eSourceType.Constant)
 			{
 				// there is no source value to validate...
 				return true;
@@ -521,7 +521,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
 			// the source value is not null or empty..verify properties
 			switch (col.DisplayDataType)
 			{
-				case RecordColumn.eDisplayDataType.CUSTOM_LOOKUP:
+				case RecordColumn.eDisplayDataType.Lookup:
 
 					// verify that the source value is found in the 
 					// custom lookup!
