@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel;
-using System.Threading;
 using WebServiceHelper.Wisdm.WisdmSltdServiceRef;
 using WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef;
 using WebServiceHelper.Wisdm.SMV.WisdmSmvInfosServiceRef;
@@ -44,18 +43,7 @@ namespace WisdmServicesStandIn
         {
             ServiceHost host = new ServiceHost(service);
             host.AddServiceEndpoint(contract, new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue }, "http://localhost:" + port + path);
-            // Opened on a WinForms thread (a test's), Mono's host would dispatch the calls onto that
-            // thread, which a caller waiting for the answer blocks: the host is opened with none.
-            SynchronizationContext callersContext = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(null);
-            try
-            {
-                host.Open();
-            }
-            finally
-            {
-                SynchronizationContext.SetSynchronizationContext(callersContext);
-            }
+            host.Open();
             _hosts.Add(host);
         }
 

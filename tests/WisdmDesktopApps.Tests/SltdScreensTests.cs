@@ -6,6 +6,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using WebServiceHelper.Wisdm;
 using WebServiceHelper.Wisdm.Parameters;
@@ -81,7 +82,16 @@ namespace WisdmDesktopApps.Tests
         /// <summary>The counts the stand-in computes, by statistics type.</summary>
         private Dictionary<string, string> StandInCounts()
         {
-            return SltdServiceHelper.GetStatistics(ServiceSettings, true).Statistics.Items.ToDictionary(i => i.type, i => i.value);
+            return OffTheUiThread(() => SltdServiceHelper.GetStatistics(ServiceSettings, true)).Statistics.Items.ToDictionary(i => i.type, i => i.value);
+        }
+
+        /// <summary>
+        /// A service call of the test's own: under Mono, a WCF call made on this thread, which holds
+        /// the screens' synchronization context, waits for a completion posted to that context.
+        /// </summary>
+        private static T OffTheUiThread<T>(Func<T> call)
+        {
+            return Task.Run(call).Result;
         }
 
         private void ClickMainButton(string name)
@@ -293,7 +303,7 @@ namespace WisdmDesktopApps.Tests
             foreach (string[] document in new[] { new[] { "P1000001", "PAS" }, new[] { "P1000002", "PAS" }, new[] { "I1000003", "IDC" } })
             {
                 SltdRecordParameter record = new SltdRecordParameter { DocumentNR = document[0], DocumentTypeId = document[1], TheftTypeId = "STL" };
-                Assert.Equal(Result.NO_ERROR, SltdServiceHelper.CreateSLTDRecord(ServiceSettings, record, true).ResultCode);
+                Assert.Equal(Result.NO_ERROR, OffTheUiThread(() => SltdServiceHelper.CreateSLTDRecord(ServiceSettings, record, true)).ResultCode);
             }
             ListView list = null;
             var driver = new ScreenDriver().Then(() =>
