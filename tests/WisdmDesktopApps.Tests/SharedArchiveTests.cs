@@ -74,6 +74,7 @@ namespace WisdmDesktopApps.Tests
             string file = Directory.GetFiles(Path.Combine(Application.CommonAppDataPath, "AuditTrail"), "Wisdm_Ops_*.xml")
                 .Single(f => File.ReadAllText(f).Contains(itemId));
             AssertStampedNow(file);
+            new System.Xml.XmlDocument().Load(file); // its declared encoding is the one it is written in
             WisdmOperation read = XmlSerializationHelper.Deserialize<List<WisdmOperation>>(File.ReadAllText(file))
                 .Single(o => o.ResultDocItemId == itemId);
             Assert.Equal(WisdmOperation.eWisdmOperation.Delete, read.Operation);

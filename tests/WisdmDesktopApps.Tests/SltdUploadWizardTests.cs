@@ -255,13 +255,14 @@ namespace WisdmDesktopApps.Tests
                 Upload(WriteCsv("first.csv", new[] { Line("X2000001"), Line("X2000002") }));
 
                 string refusedLine = Line("", officeReference: "no number");
-                BatchFileSettings state = Upload(WriteCsv("second.csv", new[] { Line("X2000001", theftType: "LST"), refusedLine, Line("X2000002") }));
+                // The empty line has none of the mapped columns: it fails translation, and the upload goes on.
+                BatchFileSettings state = Upload(WriteCsv("second.csv", new[] { Line("X2000001", theftType: "LST"), refusedLine, "", Line("X2000002") }));
 
-                Assert.Equal(new[] { 4, 1, 1, 0, 2 }, new[] { state.LinesProcessed, state.LinesFailed, state.NumberOfFailedCreates, state.NumberOfCreates, state.NumberOfUpdates });
+                Assert.Equal(new[] { 5, 2, 1, 1, 0, 2 }, new[] { state.LinesProcessed, state.LinesFailed, state.NumberOfFailedCreates, state.NumberOfFailedTranslations, state.NumberOfCreates, state.NumberOfUpdates });
                 Assert.Equal(2, StoredRecords());
                 var lost = new WebServiceHelper.Wisdm.Parameters.SltdRecordParameter { DocumentNR = "X2000001", DocumentTypeId = "PAS", TheftTypeId = "LST" };
                 Assert.Equal(WebServiceHelper.Wisdm.WisdmSltdServiceRef.Result.NO_ERROR, Task.Run(() => SltdServiceHelper.FindAndUpdateSltdRecord(_serviceSettings, lost, out _, true)).Result.ResultCode);
-                Assert.Equal(new[] { refusedLine }, File.ReadAllLines(state.ErroredOutLinesFilePath));
+                Assert.Equal(new[] { "", refusedLine }, File.ReadAllLines(state.ErroredOutLinesFilePath).OrderBy(l => l));
             });
         }
 

@@ -117,12 +117,14 @@ namespace WisdmDesktopApps.Tests
         [Fact]
         public void ARefusedLineIsCountedFailedAndWrittenToTheErroredOutLinesFile()
         {
-            string file = WriteFile(Header, "VIN0000001,FORD,Focus,Red,E1", ",BMW,X5,Blue,E2");
+            // The empty line has none of the mapped columns: it fails translation, and the upload goes on.
+            string file = WriteFile(Header, "VIN0000001,FORD,Focus,Red,E1", "", ",BMW,X5,Blue,E2");
             BatchFileSettings state = Upload(file, fullRefresh: false);
 
-            Assert.Equal(new[] { 3, 2, 1, 1, 1 }, new[] { state.LinesProcessed, state.LinesSuccessful, state.LinesFailed, state.NumberOfCreates, state.NumberOfFailedCreates });
-            Assert.Equal(",BMW,X5,Blue,E2\n", File.ReadAllText(state.ErroredOutLinesFilePath));
-            Assert.Contains("Failed to create SMV record for line 3", File.ReadAllText(state.LoggedMessagesFilePath));
+            Assert.Equal(new[] { 4, 2, 2, 1, 1, 1 }, new[] { state.LinesProcessed, state.LinesSuccessful, state.LinesFailed, state.NumberOfCreates, state.NumberOfFailedCreates, state.NumberOfFailedTranslations });
+            Assert.Equal(new[] { "", ",BMW,X5,Blue,E2" }, File.ReadAllLines(state.ErroredOutLinesFilePath).OrderBy(l => l));
+            Assert.Contains("Failed to create SMV record for line 4", File.ReadAllText(state.LoggedMessagesFilePath));
+            Assert.Contains("Failed to translate line 3", File.ReadAllText(state.LoggedMessagesFilePath));
             Assert.Equal(new[] { "VIN0000001 FORD Focus RED FRA ENG:E1" }, StoredVehicles());
         }
 

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Text;
 using System.Xml.Serialization;
 
 namespace VelviRa.Common.Serialization
@@ -7,7 +8,7 @@ namespace VelviRa.Common.Serialization
     {
         public static string Serialize<T>(T value)
         {
-            using (StringWriter writer = new StringWriter())
+            using (StringWriter writer = new Utf8StringWriter())
             {
                 new XmlSerializer(typeof(T)).Serialize(writer, value);
                 return writer.ToString();
@@ -20,6 +21,12 @@ namespace VelviRa.Common.Serialization
             {
                 return (T)new XmlSerializer(typeof(T)).Deserialize(reader);
             }
+        }
+
+        /// <summary>The callers write the text as UTF-8, so the XML declaration must say so.</summary>
+        private sealed class Utf8StringWriter : StringWriter
+        {
+            public override Encoding Encoding => Encoding.UTF8;
         }
     }
 }

@@ -314,7 +314,9 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
                 int lineNumberInFile = dataLineRecord.LineNumberInFile;
                 string fileLine = dataLineRecord.LineText;
                 List<string> rawColumns = new List<string>(CsvLineToColumnsParser.ParseCsvLineIntoColumns(fileLine, fileSettings.ColumnSeparatorSafe));
-                TranslatedLine translatedLine = CsvLineTranslator.TranslateLine(lineNumberInFile, rawColumns, fileSettings.ColumnMappings);
+                TranslatedLine translatedLine = null;
+                try { translatedLine = CsvLineTranslator.TranslateLine(lineNumberInFile, rawColumns, fileSettings.ColumnMappings); }
+                catch (Exception ex) { Logger.WriteException(ex, ""); }
 
                 eUploadResult result = UploadSmvRecord(translatedLine, parameters);
                 // Counts every attempted line, failures included, so the rate reflects throughput,

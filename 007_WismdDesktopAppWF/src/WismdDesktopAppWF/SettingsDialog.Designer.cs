@@ -57,7 +57,7 @@ namespace WismdDesktopAppWF
             this.groupBox1.Controls.Add(this.label1);
             this.groupBox1.Location = new System.Drawing.Point(12, 12);
             this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(476, 56);
+            this.groupBox1.Size = new System.Drawing.Size(726, 56);
             this.groupBox1.TabIndex = 0;
             this.groupBox1.TabStop = false;
             this.groupBox1.Text = "Instructions";
@@ -66,7 +66,7 @@ namespace WismdDesktopAppWF
             // 
             this.label1.Location = new System.Drawing.Point(8, 18);
             this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(460, 32);
+            this.label1.Size = new System.Drawing.Size(710, 32);
             this.label1.TabIndex = 0;
             this.label1.Text = "Enter the WISDM service account and choose its URL. OK checks the settings with the service before saving them.";
             // 
@@ -85,7 +85,7 @@ namespace WismdDesktopAppWF
             this.groupBox3.Controls.Add(this.label6);
             this.groupBox3.Location = new System.Drawing.Point(12, 74);
             this.groupBox3.Name = "groupBox3";
-            this.groupBox3.Size = new System.Drawing.Size(476, 162);
+            this.groupBox3.Size = new System.Drawing.Size(726, 162);
             this.groupBox3.TabIndex = 1;
             this.groupBox3.TabStop = false;
             this.groupBox3.Text = "Settings";
@@ -104,7 +104,7 @@ namespace WismdDesktopAppWF
             this.textBoxUrl.Name = "textBoxUrl";
             this.textBoxUrl.ReadOnly = true;
             this.textBoxUrl.TabStop = false;
-            this.textBoxUrl.Size = new System.Drawing.Size(230, 20);
+            this.textBoxUrl.Size = new System.Drawing.Size(480, 20);
             this.textBoxUrl.TabIndex = 1;
             // 
             // label3
@@ -119,7 +119,7 @@ namespace WismdDesktopAppWF
             // 
             this.textBoxUserId.Location = new System.Drawing.Point(156, 49);
             this.textBoxUserId.Name = "textBoxUserId";
-            this.textBoxUserId.Size = new System.Drawing.Size(310, 20);
+            this.textBoxUserId.Size = new System.Drawing.Size(560, 20);
             this.textBoxUserId.TabIndex = 3;
             // 
             // label4
@@ -135,7 +135,7 @@ namespace WismdDesktopAppWF
             this.textBoxPassword.Location = new System.Drawing.Point(156, 76);
             this.textBoxPassword.Name = "textBoxPassword";
             this.textBoxPassword.UseSystemPasswordChar = true;
-            this.textBoxPassword.Size = new System.Drawing.Size(310, 20);
+            this.textBoxPassword.Size = new System.Drawing.Size(560, 20);
             this.textBoxPassword.TabIndex = 5;
             // 
             // label5
@@ -150,7 +150,7 @@ namespace WismdDesktopAppWF
             // 
             this.textBoxUserInfoUserName.Location = new System.Drawing.Point(156, 103);
             this.textBoxUserInfoUserName.Name = "textBoxUserInfoUserName";
-            this.textBoxUserInfoUserName.Size = new System.Drawing.Size(310, 20);
+            this.textBoxUserInfoUserName.Size = new System.Drawing.Size(560, 20);
             this.textBoxUserInfoUserName.TabIndex = 7;
             // 
             // label6
@@ -165,12 +165,12 @@ namespace WismdDesktopAppWF
             // 
             this.textBoxCountryCode.Location = new System.Drawing.Point(156, 130);
             this.textBoxCountryCode.Name = "textBoxCountryCode";
-            this.textBoxCountryCode.Size = new System.Drawing.Size(310, 20);
+            this.textBoxCountryCode.Size = new System.Drawing.Size(560, 20);
             this.textBoxCountryCode.TabIndex = 9;
             // 
             // buttonUrl
             // 
-            this.buttonUrl.Location = new System.Drawing.Point(391, 21);
+            this.buttonUrl.Location = new System.Drawing.Point(641, 21);
             this.buttonUrl.Name = "buttonUrl";
             this.buttonUrl.Size = new System.Drawing.Size(75, 23);
             this.buttonUrl.TabIndex = 10;
@@ -183,7 +183,7 @@ namespace WismdDesktopAppWF
             this.groupBox2.Controls.Add(this.label_MessagesPane);
             this.groupBox2.Location = new System.Drawing.Point(12, 242);
             this.groupBox2.Name = "groupBox2";
-            this.groupBox2.Size = new System.Drawing.Size(476, 80);
+            this.groupBox2.Size = new System.Drawing.Size(726, 80);
             this.groupBox2.TabIndex = 2;
             this.groupBox2.TabStop = false;
             this.groupBox2.Text = "Messages";
@@ -192,12 +192,12 @@ namespace WismdDesktopAppWF
             // 
             this.label_MessagesPane.Location = new System.Drawing.Point(8, 18);
             this.label_MessagesPane.Name = "label_MessagesPane";
-            this.label_MessagesPane.Size = new System.Drawing.Size(460, 56);
+            this.label_MessagesPane.Size = new System.Drawing.Size(710, 56);
             this.label_MessagesPane.TabIndex = 0;
             // 
             // buttonOK
             // 
-            this.buttonOK.Location = new System.Drawing.Point(332, 332);
+            this.buttonOK.Location = new System.Drawing.Point(582, 332);
             this.buttonOK.Name = "buttonOK";
             this.buttonOK.Size = new System.Drawing.Size(75, 23);
             this.buttonOK.TabIndex = 3;
@@ -208,7 +208,7 @@ namespace WismdDesktopAppWF
             // buttonCancel
             // 
             this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.buttonCancel.Location = new System.Drawing.Point(413, 332);
+            this.buttonCancel.Location = new System.Drawing.Point(663, 332);
             this.buttonCancel.Name = "buttonCancel";
             this.buttonCancel.Size = new System.Drawing.Size(75, 23);
             this.buttonCancel.TabIndex = 4;
@@ -225,7 +225,7 @@ namespace WismdDesktopAppWF
             this.AcceptButton = this.buttonOK;
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.buttonCancel;
-            this.ClientSize = new System.Drawing.Size(500, 367);
+            this.ClientSize = new System.Drawing.Size(750, 367);
             this.Controls.Add(this.buttonCancel);
             this.Controls.Add(this.buttonOK);
             this.Controls.Add(this.groupBox2);

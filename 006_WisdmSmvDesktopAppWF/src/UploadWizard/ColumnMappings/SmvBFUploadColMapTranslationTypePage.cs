@@ -13,7 +13,6 @@ namespace WisdmSmvDesktopAppWF.UploadWizard.ColumnMappings
         private RadioButton radioButton_Date;
         private RadioButton radioButton_IpsgDate;
         private RadioButton radioButton_Lookup;
-        private RadioButton radioButton_Country;
 
         public SmvBFUploadColMapTranslationTypePage(ColumnMapping columnMapping) : base(columnMapping)
         {
@@ -26,9 +25,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard.ColumnMappings
             bool isFileColumn = ThisColumnMapping.SourceType == ColumnMapping.eSourceType.File_Column;
             radioButton_Lookup = AddChoice("radioButton_Lookup", "Map each file value to a lookup value", 190, ColumnMapping.eTranslationType.Lookup);
             radioButton_Lookup.Enabled = isFileColumn;
-            radioButton_Country = AddChoice("radioButton_Country", "An ISO 3166 country code, translated to the ICPO country", 220, ColumnMapping.eTranslationType.Country_ISO3166_to_ICPO);
-            radioButton_Country.Enabled = isFileColumn;
-            if (!isFileColumn) radioButton_Lookup.Checked = radioButton_Country.Checked = false;
+            if (!isFileColumn) radioButton_Lookup.Checked = false;
         }
 
         private RadioButton AddChoice(string name, string text, int top, ColumnMapping.eTranslationType translationType)
@@ -42,8 +39,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard.ColumnMappings
                 radioButton_Copy.Checked ? ColumnMapping.eTranslationType.Copy :
                 radioButton_Date.Checked ? ColumnMapping.eTranslationType.Date :
                 radioButton_IpsgDate.Checked ? ColumnMapping.eTranslationType.IPSG_Date :
-                radioButton_Lookup.Checked ? ColumnMapping.eTranslationType.Lookup :
-                radioButton_Country.Checked ? ColumnMapping.eTranslationType.Country_ISO3166_to_ICPO : ColumnMapping.eTranslationType.Undefined;
+                radioButton_Lookup.Checked ? ColumnMapping.eTranslationType.Lookup : ColumnMapping.eTranslationType.Undefined;
             if (ThisColumnMapping.TranslationType == ColumnMapping.eTranslationType.Undefined)
                 return RefuseNext("Choose how the values are translated.");
             return true;

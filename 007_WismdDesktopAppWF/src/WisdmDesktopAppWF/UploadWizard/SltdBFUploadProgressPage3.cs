@@ -277,7 +277,9 @@ namespace WisdmDesktopAppWF.UploadWizard
                 var rawStringLine = fileLine.LineText;
                 List<string> columnsInCsvFile = new List<string>(CsvLineToColumnsParser.ParseCsvLineIntoColumns(rawStringLine, state.ColumnSeparatorSafe));
 
-                TranslatedLine translatedLine = CsvLineTranslator.TranslateLine(lineNumberInCsvFile, columnsInCsvFile, state.ColumnMappings);
+                TranslatedLine translatedLine = null;
+                try { translatedLine = CsvLineTranslator.TranslateLine(lineNumberInCsvFile, columnsInCsvFile, state.ColumnMappings); }
+                catch (Exception ex) { Logger.WriteException(ex); }
                 eUploadResult uploadResult = UploadSltdRecord(translatedLine, parameters);
 
                 // Counted for every line that reached an upload attempt, whatever the outcome, so
