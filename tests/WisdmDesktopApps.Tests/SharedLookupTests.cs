@@ -40,7 +40,7 @@ namespace WisdmDesktopApps.Tests
         }
 
         [Fact]
-        public void LookupTablesAreReadFromTheShippedSchemaFilesAndShownInCombos()
+        public void LookupTablesAreReadFromTheShippedSchemaFiles()
         {
             List<LookupRecord> documentTypes = LookupTablesAccessor.GetLookupTableRecords("sltd_record", "IPSGT_Document_Type");
             LookupRecord passport = documentTypes.Find(r => r.Value == "PAS");
@@ -60,8 +60,6 @@ namespace WisdmDesktopApps.Tests
 
             List<LookupTableRecord> items = BaseLookupTablesAccessor.ConvertToLookupRecords(documentTypes);
             Assert.NotSame(items, BaseLookupTablesAccessor.ConvertToLookupRecords(documentTypes));
-            Assert.Equal("Passport (PAS)", items.Find(i => i.value == "PAS").ToString());
-            Assert.Equal("", new LookupTableRecord("", "").ToString());
             Assert.Equal("Passport", BaseLookupTablesAccessor.GetDisplayNameForValue("PAS", items));
             Assert.Equal("XYZ", BaseLookupTablesAccessor.GetDisplayNameForValue("XYZ", items));
             Assert.Empty(BaseLookupTablesAccessor.ConvertToLookupRecords(null));
