@@ -37,7 +37,7 @@ namespace WebServiceHelper.Wisdm
         /// </summary>
         public static CreateOrUpdateSltdRecordAnswer CreateSLTDRecord(IpsgServiceSettings settings, SltdRecordParameter record, bool waitForAnswerNotRecieved)
         {
-            XmlElement document = ToXmlElement(BuildDocument(record));
+            XmlElement document = XmlSerializationHelper.SerializeToXmlElement(BuildDocument(record));
             return Call(settings, waitForAnswerNotRecieved, client => CreateOrUpdateSltdRecordAnswer.FromServiceRefAnswer(client.CreateOrUpdateSLTDRecord(
                 new CreateOrUpdateSLTDRecordRequest { UserInformation = UserInfo(settings), UsernameToken = Token(settings), XMLDatas = document }).CreateOrUpdateSLTDRecordResult));
         }
@@ -49,7 +49,7 @@ namespace WebServiceHelper.Wisdm
         /// </summary>
         public static CreateOrUpdateSltdRecordAnswer FindAndUpdateSltdRecord(IpsgServiceSettings settings, SltdRecordParameter record, out SearchDocumentAnswer searchAnswer, bool waitForAnswerNotRecieved)
         {
-            XmlElement criteria = ToXmlElement(new IPSG_document { nr = record.DocumentNR, type_id = record.DocumentTypeId });
+            XmlElement criteria = XmlSerializationHelper.SerializeToXmlElement(new IPSG_document { nr = record.DocumentNR, type_id = record.DocumentTypeId });
             SearchDocumentAnswer answer = Call(settings, waitForAnswerNotRecieved, client => SearchDocumentAnswer.FromServiceRefAnswer(client.SearchDocument(
                 new SearchDocumentRequest { UserInformation = UserInfo(settings), UsernameToken = Token(settings), XMLDatas = criteria }).SearchDocumentResult));
             searchAnswer = answer;
@@ -128,13 +128,6 @@ namespace WebServiceHelper.Wisdm
                 batch_id = record.StolenBatchId,
                 theft = new List<IPSG_theft> { theft },
             };
-        }
-
-        private static XmlElement ToXmlElement<T>(T value)
-        {
-            XmlDocument xmlDocument = new XmlDocument();
-            xmlDocument.LoadXml(XmlSerializationHelper.Serialize(value));
-            return xmlDocument.DocumentElement;
         }
         #endregion
     }

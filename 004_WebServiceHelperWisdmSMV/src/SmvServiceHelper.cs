@@ -37,11 +37,10 @@ namespace WebServiceHelper.Wisdm.SMV
         /// </summary>
         public static CreateOrUpdateSmvRecordAnswer CreateOrUpdateSMVRecord(IpsgServiceSettings settings, SmvRecordParameter record, bool waitForAnswerNotRecieved)
         {
-            XmlDocument vehicle = new XmlDocument();
-            vehicle.LoadXml(XmlSerializationHelper.Serialize(record));
+            XmlElement vehicle = XmlSerializationHelper.SerializeToXmlElement(record);
 
             return CreateOrUpdateSmvRecordAnswer.FromServiceRefAnswer(
-                Call(settings, waitForAnswerNotRecieved, client => client.CreateOrUpdateSMVRecord(UserInformationFrom(settings), UsernameTokenFrom(settings), vehicle.DocumentElement)));
+                Call(settings, waitForAnswerNotRecieved, client => client.CreateOrUpdateSMVRecord(UserInformationFrom(settings), UsernameTokenFrom(settings), vehicle)));
         }
 
         /// <summary>

@@ -170,20 +170,13 @@ namespace WisdmServicesStandIn
 
         private static Answer Answered<T>(T payload) where T : class
         {
-            return new Answer { resultCode = Result.NO_ERROR, xmlData = payload == null ? null : ToXmlElement(payload) };
+            return new Answer { resultCode = Result.NO_ERROR, xmlData = payload == null ? null : XmlSerializationHelper.SerializeToXmlElement(payload) };
         }
 
         private static Answer Refused(int err, string text)
         {
             infos errorInfos = new infos { info = new[] { new infosInfo { @for = "SLTDItem", i = new[] { new infosInfoI { err = err, Value = text } } } } };
-            return new Answer { resultCode = Result.OTHER_ERROR_CODE, resultOtherCode = err, xmlData = ToXmlElement(errorInfos) };
-        }
-
-        private static XmlElement ToXmlElement<T>(T value)
-        {
-            XmlDocument xmlDocument = new XmlDocument();
-            xmlDocument.LoadXml(XmlSerializationHelper.Serialize(value));
-            return xmlDocument.DocumentElement;
+            return new Answer { resultCode = Result.OTHER_ERROR_CODE, resultOtherCode = err, xmlData = XmlSerializationHelper.SerializeToXmlElement(errorInfos) };
         }
 
         private static Exception NotServed(string operation)

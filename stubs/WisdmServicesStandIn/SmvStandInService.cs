@@ -77,7 +77,7 @@ namespace WisdmServicesStandIn
             {
                 foreach (SmvRecordParameter vehicle in _vehicles.Values.Where(v => vin != null && v.vin == vin.InnerText))
                 {
-                    result.AppendChild(document.ImportNode(ToXmlElement(vehicle), true));
+                    result.AppendChild(document.ImportNode(XmlSerializationHelper.SerializeToXmlElement(vehicle), true));
                 }
             }
             return new SearchVehicleResponse(new Answer { resultCode = result.HasChildNodes ? Result.NO_ERROR : Result.NO_ANSWER, xmlData = result.HasChildNodes ? result : null });
@@ -142,14 +142,7 @@ namespace WisdmServicesStandIn
         private static Answer Refused(int err, string text)
         {
             infos errorInfos = new infos { info = new[] { new infosInfo { @for = "SMVItem", i = new[] { new infosInfoI { err = err, Value = text } } } } };
-            return new Answer { resultCode = Result.OTHER_ERROR_CODE, resultOtherCode = err, xmlData = ToXmlElement(errorInfos) };
-        }
-
-        private static XmlElement ToXmlElement<T>(T value)
-        {
-            XmlDocument xmlDocument = new XmlDocument();
-            xmlDocument.LoadXml(XmlSerializationHelper.Serialize(value));
-            return xmlDocument.DocumentElement;
+            return new Answer { resultCode = Result.OTHER_ERROR_CODE, resultOtherCode = err, xmlData = XmlSerializationHelper.SerializeToXmlElement(errorInfos) };
         }
 
         private static Exception NotServed(string operation)

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Text;
+using System.Xml;
 using System.Xml.Serialization;
 
 namespace VelviRa.Common.Serialization
@@ -13,6 +14,14 @@ namespace VelviRa.Common.Serialization
                 new XmlSerializer(typeof(T)).Serialize(writer, value);
                 return writer.ToString();
             }
+        }
+
+        /// <summary>The serialized value as the root element of a document of its own.</summary>
+        public static XmlElement SerializeToXmlElement<T>(T value)
+        {
+            XmlDocument xmlDocument = new XmlDocument();
+            xmlDocument.LoadXml(Serialize(value));
+            return xmlDocument.DocumentElement;
         }
 
         public static T Deserialize<T>(string xml)
