@@ -15,11 +15,11 @@ namespace WisdmDesktopApps.Tests
 {
     public class SharedArchiveTests
     {
-        /// <summary>The UTC time stamp that ends a file name, e.g. "..._20230305134501.csv".</summary>
+        /// <summary>The UTC time stamp in a file name, e.g. "..._20230305134501.csv" or "..._20230305134501_2.xml".</summary>
         private static void AssertStampedNow(string filePath)
         {
             string name = Path.GetFileNameWithoutExtension(filePath);
-            DateTime stamp = DateTime.ParseExact(name.Substring(name.Length - 14), "yyyyMMddHHmmss", CultureInfo.InvariantCulture);
+            DateTime stamp = DateTime.ParseExact(System.Text.RegularExpressions.Regex.Match(name, @"\d{14}").Value, "yyyyMMddHHmmss", CultureInfo.InvariantCulture);
             Assert.InRange((DateTime.UtcNow - stamp).TotalMinutes, -1, 1);
         }
 
@@ -47,6 +47,7 @@ namespace WisdmDesktopApps.Tests
                 record.CountryCode = "FRA";
                 record.WereValidated = true;
                 Settings.SaveSettings(record);
+                Assert.DoesNotContain("secret", File.ReadAllText(file));
                 ForgetLoadedSettings();
 
                 SettingsRecord read = Settings.CurrentSettings;
@@ -54,6 +55,11 @@ namespace WisdmDesktopApps.Tests
                     new[] { read.WebServiceUrl, read.WebServiceUserId, read.WebServicePassword, read.WebServiceUserInfoUserName, read.CountryCode });
                 Assert.True(Settings.WereValidated);
                 Assert.Equal(record.WebServiceUrl, WisdmDesktopAppShared.Utilities.HelperFunctions.GetIpsgServiceSettings().Url);
+
+                // A file saved with the password as plain text is still read.
+                File.WriteAllText(file, "<SettingsRecord><WebServicePassword>plain</WebServicePassword><WereValidated>true</WereValidated></SettingsRecord>");
+                ForgetLoadedSettings();
+                Assert.Equal("plain", Settings.WebServicePassword);
             }
             finally
             {
@@ -70,9 +76,14 @@ namespace WisdmDesktopApps.Tests
             operation.Parameters.Add(new WisdmOperationParameter { Name = "DocumentId", Value = "D-1" });
             WisdmOperationsArchive.AddOperation(operation);
             WisdmOperationsArchive.SaveToFile();
+            // A second save within the same second starts a file of its own.
+            string secondItemId = Guid.NewGuid().ToString();
+            WisdmOperationsArchive.AddOperation(new WisdmOperation { Operation = WisdmOperation.eWisdmOperation.Delete, ResultDocItemId = secondItemId });
+            WisdmOperationsArchive.SaveToFile();
 
-            string file = Directory.GetFiles(Path.Combine(Application.CommonAppDataPath, "AuditTrail"), "Wisdm_Ops_*.xml")
-                .Single(f => File.ReadAllText(f).Contains(itemId));
+            string[] files = Directory.GetFiles(Path.Combine(Application.CommonAppDataPath, "AuditTrail"), "Wisdm_Ops_*.xml");
+            string file = files.Single(f => File.ReadAllText(f).Contains(itemId));
+            File.Delete(files.Single(f => File.ReadAllText(f).Contains(secondItemId)));
             AssertStampedNow(file);
             new System.Xml.XmlDocument().Load(file); // its declared encoding is the one it is written in
             WisdmOperation read = XmlSerializationHelper.Deserialize<List<WisdmOperation>>(File.ReadAllText(file))
@@ -106,9 +117,13 @@ namespace WisdmDesktopApps.Tests
                 }
             };
             settings.AddSessionDuration(new DateTime(2023, 3, 5, 10, 0, 0), new DateTime(2023, 3, 5, 10, 2, 30));
+            string folder = BatchFileSettingsArchiveAccessor.GetArchiveFolderPath();
+            if (Directory.Exists(folder)) Directory.Move(folder, folder + ".kept");
             try
             {
+                Assert.Empty(BatchFileSettingsArchiveAccessor.GetAllRecords());
                 Assert.True(BatchFileSettingsArchiveAccessor.StoreRecord(settings));
+                Assert.Equal(settings.Id, BatchFileSettingsArchiveAccessor.GetAllRecords().Single().Id);
                 Assert.Contains(settings.Id, BatchFileSettingsArchiveAccessor.GetAllRecordIds());
 
                 BatchFileSettings read = BatchFileSettingsArchiveAccessor.GetRecordFromId(settings.Id);
@@ -120,7 +135,8 @@ namespace WisdmDesktopApps.Tests
             }
             finally
             {
-                File.Delete(Path.Combine(BatchFileSettingsArchiveAccessor.GetArchiveFolderPath(), settings.Id + ".xml"));
+                if (Directory.Exists(folder)) Directory.Delete(folder, true);
+                if (Directory.Exists(folder + ".kept")) Directory.Move(folder + ".kept", folder);
             }
         }
 

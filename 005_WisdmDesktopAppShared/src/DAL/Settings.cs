@@ -1,5 +1,8 @@
 using VelviRa.Common;
+using System;
 using System.IO;
+using System.Security.Cryptography;
+using System.Text;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
@@ -133,7 +136,26 @@ namespace WisdmDesktopAppShared.DAL
         }
         public string WebServiceUrl { get; set; }
         public string WebServiceUserId { get; set; }
+        /// <summary>
+        /// Read from a settings file saved with the password as plain text; never written, so a
+        /// save writes ProtectedWebServicePassword instead.
+        /// </summary>
         public string WebServicePassword { get; set; }
+        public bool ShouldSerializeWebServicePassword() { return false; }
+        /// <summary>
+        /// The password as the settings file holds it: encrypted for the current Windows user
+        /// (DPAPI), since the file lies in a folder all users of the machine can read. A file saved
+        /// by another user gives no password, which must then be entered again.
+        /// </summary>
+        public string ProtectedWebServicePassword
+        {
+            get { return WebServicePassword == null ? null : Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(WebServicePassword), null, DataProtectionScope.CurrentUser)); }
+            set
+            {
+                try { WebServicePassword = Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(value), null, DataProtectionScope.CurrentUser)); }
+                catch (CryptographicException) { WebServicePassword = null; }
+            }
+        }
         public string WebServiceUserInfoUserName { get; set; }
         public string CountryCode { get; set; }
         public bool WereValidated { get; set; }

@@ -68,11 +68,12 @@ namespace WisdmDesktopAppShared.DAL
                     File.WriteAllText(FilePath, serializedOutput);
                     tempSuccess = true;
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
                     // Any failure, whether serialization, folder creation or the write itself, is
-                    // swallowed. The caller gets no signal, and LastTimeSaved is not advanced, so
+                    // logged; the caller gets no signal, and LastTimeSaved is not advanced, so
                     // the time limit keeps firing on every later add.
+                    Logger.WriteException(ex);
                     tempSuccess = false;
                 }
 
@@ -152,15 +153,18 @@ namespace WisdmDesktopAppShared.DAL
 
         private static string BuildNewLogFilePath()
         {
-            // Two saves within the same second get the same name, and the later write overwrites
-            // the earlier file.
             var fileTimeStamp = DateTime.UtcNow.ToString("yyyyMMddHHmmss");
             var entireFileName = string.Format("Wisdm_Ops_{0}.xml", fileTimeStamp);
+            var folderPath = Path.Combine(System.Windows.Forms.Application.CommonAppDataPath, "AuditTrail");
+            // A save within the same second as an earlier one gets a numbered name, so the later
+            // write does not overwrite the earlier file.
+            for (int number = 2; File.Exists(Path.Combine(folderPath, entireFileName)); number++)
+            {
+                entireFileName = string.Format("Wisdm_Ops_{0}_{1}.xml", fileTimeStamp, number);
+            }
 
             return Path.Combine(
-                        Path.Combine(
-                                System.Windows.Forms.Application.CommonAppDataPath,
-                                "AuditTrail"),
+                        folderPath,
                         entireFileName);
         }
 

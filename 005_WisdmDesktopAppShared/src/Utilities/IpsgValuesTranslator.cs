@@ -106,7 +106,8 @@ namespace WisdmDesktopAppShared.Utilities
 
 		/// <summary>
 		/// A year outside 1900 to 2500 is clamped to 1900. For example, "18991231" becomes 31 Dec
-		/// 1900. Any failure returns DateTime.MinValue unless rethrow is set.
+		/// 1900. A month or day outside its range, such as an unknown day "00", becomes 1. Any
+		/// failure returns DateTime.MinValue unless rethrow is set.
 		/// </summary>
 		public static DateTime BuildDateTimeFromYYYYMMDD(string oldValue, bool rethrow = false)
 		{
@@ -118,12 +119,12 @@ namespace WisdmDesktopAppShared.Utilities
 					year = 1900;
 				}
 				int month = Convert.ToInt32(oldValue.Substring(4, 2));
-				if (month < 0 || month > 12)
+				if (month < 1 || month > 12)
 				{
 					month = 1;
 				}
 				int day = Convert.ToInt32(oldValue.Substring(6, 2));
-				if (day < 0 || day > 31)
+				if (day < 1 || day > 31)
 				{
 					day = 1;
 				}

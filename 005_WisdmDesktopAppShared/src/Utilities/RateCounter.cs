@@ -46,8 +46,12 @@ namespace WisdmDesktopAppShared.Utilities
         }
         else
         {
-          // NO - new second - capture the current and new time there.
-          AddToPreviousSecondsOpsCounters(CurrentSecondOpsCounter);
+          // NO - new second - capture the current and new time there. The very first call has
+          // no finished second to capture.
+          if (CurrentSecondStartAtTime != DateTime.MinValue)
+          {
+            AddToPreviousSecondsOpsCounters(CurrentSecondOpsCounter);
+          }
           // Starts at 1 because this call is the first op of the new second.
           CurrentSecondOpsCounter = 1;
           DateTime tempTime = DateTime.Now;

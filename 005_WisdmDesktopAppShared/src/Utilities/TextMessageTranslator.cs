@@ -268,7 +268,7 @@ namespace WisdmDesktopAppShared.Utilities
         English = "It must be a valid IPSG code in the {0} lookup table.",
         French = "Il doit s’agir d’un code IPSG valide dans la table de choix {0}.",
         Spanish = "Debe ser un código IPSG válido en la tabla de búsqueda {0}.",
-        Arabic = "يجب أن يكون رمز IPSG صالحا في جدول البحث {0}0 "
+        Arabic = "يجب أن يكون رمز IPSG صالحا في جدول البحث {0}"
       });
 
       AddMapping(new MessageTranslationRecord()

@@ -351,7 +351,7 @@ namespace WisdmDesktopAppShared.DAL.BatchFiles
 
         public string BuildDurrationMessage()
         {
-            return DoBuildDurrationMessage(CumulativeDurration);
+            return DoBuildDurrationMessage(GetDuration());
         }
 
         public string BuildCummulativeDurrationMessage()
@@ -360,16 +360,16 @@ namespace WisdmDesktopAppShared.DAL.BatchFiles
         }
 
         /// <summary>
-        /// Shows only the two largest units and drops days; for example, 1 day 2 h 5 min gives "2
-        /// hours, 5 minutes". A zero or negative duration gives an empty string.
+        /// Shows only the two largest units, days counted as hours; for example, 1 day 2 h 5 min
+        /// gives "26 hours, 5 minutes". A zero or negative duration gives an empty string.
         /// </summary>
         public static string DoBuildDurrationMessage(TimeSpan durration)
         {
             if (durration > TimeSpan.Zero)
             {
-                if (durration.Hours > 0)
+                if (durration.TotalHours >= 1)
                 {
-                    return string.Format("{0} hours, {1} minutes", durration.Hours, durration.Minutes);
+                    return string.Format("{0} hours, {1} minutes", (int)durration.TotalHours, durration.Minutes);
                 }
                 else if (durration.Minutes > 0)
                 {

@@ -109,9 +109,8 @@ namespace WisdmDesktopAppShared.DAL.BatchFiles
             return 0;
         }
         /// <summary>
-        /// Unlike the other readers, this does not check that the folder exists, so a missing
-        /// folder throws. Deserialization errors also propagate, so one bad file fails the whole
-        /// call.
+        /// Like the other readers, this returns an empty list when the folder is missing.
+        /// Deserialization errors propagate, so one bad file fails the whole call.
         /// </summary>
         public static List<BatchFileSettings> GetAllRecords()
         {
@@ -119,6 +118,10 @@ namespace WisdmDesktopAppShared.DAL.BatchFiles
 
             var archiveFolderPath = GetArchiveFolderPath();
             var di = new DirectoryInfo(archiveFolderPath);
+            if (!di.Exists)
+            {
+                return records;
+            }
             var fileInfos = di.GetFiles(SearchPattern);
             if (fileInfos != null)
             {

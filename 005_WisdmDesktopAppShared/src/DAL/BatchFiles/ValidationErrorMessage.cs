@@ -28,11 +28,10 @@ namespace WisdmDesktopAppShared.DAL.BatchFiles
         {
             get
             {
-                // Without a target column only an empty string is shown, not even the bare
-                // message.
+                // Without a target column the bare message is shown.
                 if ((ColumnMapping == null) ||( ColumnMapping.TargetColumn == null))
                 {
-                    return string.Empty;
+                    return ErrorMesage;
                 }
 
                 var displayName = ColumnMapping?.TargetColumn?.DisplayName;
