@@ -112,7 +112,7 @@ namespace WisdmDesktopApps.Tests
         }
 
         [Fact]
-        public void FinishKeepsTheLookupMappingsOfTheLastPage()
+        public void StoredMappingsOfValuesNoLongerInTheFileLeaveTheFileValuesToMap()
         {
             // Carried over from an earlier file: "Dark grey" and "rouge" are new, "Blue" and "Green" are gone.
             ColumnMapping previous = MappingFor("color_id");
@@ -129,14 +129,11 @@ namespace WisdmDesktopApps.Tests
             {
                 Next(wizard);
                 Next(wizard);
-                Next(wizard);
-                // Three of three counted as mapped, so neither the auto-map offer nor a refusal.
-                Next(wizard);
-
-                Assert.Equal(DialogResult.OK, wizard.DialogResult);
-                Assert.Equal(new[] { "Black=BLK", "Dark grey=", "rouge=" },
-                    wizard.ResultColumnMapping.CustomLookupValues.Select(l => l.SourceValue + "=" + l.TargetValue));
-                Assert.False(ValuesTranslator.IsComplete(wizard.ResultColumnMapping));
+                // Only "Black" of the file's three values is mapped: auto-map is offered, and Next is refused.
+                Assert.Equal(new[] { "No" }, WhileModal(() => Next(wizard), Answer(DialogResult.No)));
+                Assert.Equal("2", Find<TextBox>(wizard, "textBox_NumberRemaining").Text);
+                Assert.Single(WhileModal(() => Next(wizard), Answer(DialogResult.OK)));
+                Assert.Equal(DialogResult.None, wizard.DialogResult);
             }
         }
 

@@ -72,14 +72,14 @@ namespace WisdmDesktopApps.Tests
         [Fact]
         public void ValidationListsTheLinesThatBreakARuleOrALookup_AndPassesACleanFile()
         {
-            string file = WriteFile(Header, "VIN0000001,FORD,Focus,Red,E1", "AB1,FORD,Focus,Blue,E2", "VIN0000003,BMW,X5,Green,E3", "VIN0000004,BMW,X3,Black,E4");
+            string file = WriteFile(Header, "VIN0000001,FORD,Focus,Red,E1", "AB1,FORD,Focus,Blue,E2", "VIN0000003,BMW,X5,Green,E3", "VIN0000004,BMW,X3,Black,E4", "");
             using (var wizard = OpenAtValidation(file, fullRefresh: false))
             {
                 ListView errors = Find<ListView>(wizard, "listView_ValidationErrors");
                 Assert.True(errors.Visible);
-                Assert.Equal(new[] { "3: 'VIN' must be at least 5 characters in length.", "4: The field Color does not have a custom lookup mapping for file value 'Green'" },
+                Assert.Equal(new[] { "3: 'VIN' must be at least 5 characters in length.", "4: The field Color does not have a custom lookup mapping for file value 'Green'", "6: The line has fewer columns than the column mappings read." },
                     errors.Items.Cast<ListViewItem>().Select(i => i.Text + ": " + i.SubItems[2].Text).OrderBy(t => t));
-                Assert.Equal(new[] { "3", "4" }, Find<ListView>(wizard, "listView_SourceLine").Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t));
+                Assert.Equal(new[] { "3", "4", "6" }, Find<ListView>(wizard, "listView_SourceLine").Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t));
                 Assert.Equal("BLU", Find<ListView>(wizard, "listView_Translations").Items.Cast<ListViewItem>().Single(i => i.Text == "3").SubItems
                     .Cast<ListViewItem.ListViewSubItem>().Skip(1).ElementAt(Column("color_id", wizard)).Text);
                 wizard.Close();
@@ -162,6 +162,34 @@ namespace WisdmDesktopApps.Tests
             }
             Assert.Equal(new[] { "VIN0000001 FORD Focus RED FRA ENG:E1", "VIN0000002 BMW X5 BLU FRA ENG:E2", "VIN0000003 BMW X3 BLK FRA ENG:E3", "VIN0000004 FORD Ka RED FRA ENG:E4" }, StoredVehicles());
             Assert.False(BatchFileSettingsArchiveAccessor.GetRecordFromId(uploaded.Id).CanBeResumed);
+        }
+
+        [Fact]
+        public void AFileThatCanNoLongerBeReadIsReportedByTheValidationAndFailsTheUpload()
+        {
+            string file = WriteFile("VIN0000001,FORD,Focus,Red,E1", "VIN0000002,BMW,X5,Blue,E2");
+            using (var wizard = new SmvBFUploadWizard())
+            {
+                wizard.Show();
+                Find<TextBox>(wizard, "textBox_FilePath").Text = file;
+                Find<CheckBox>(wizard, "checkBox_FirstLineIsHeader").Checked = false;
+                File.Delete(Path.Combine(Application.CommonAppDataPath, "Prev_Column_Mappings.xml"));
+                Next(wizard);
+                MapColumns(wizard, false);
+                File.Delete(file);
+
+                Next(wizard);
+                string message = null;
+                WhileModal(() => WaitFor(() => !Find<ProgressBar>(wizard, "progressBar_FileLoading").Visible), box => { message = box.Text; box.Close(); });
+                Assert.NotNull(message);
+                Next(wizard);
+                Assert.IsType<SmvBFUploadProgressPage3>(wizard.CurrentPage);
+                WaitFor(() => Find<Button>(wizard, "button_Next").Enabled);
+                Assert.Equal("Failed", Find<TextBox>(wizard, "textBox_Status").Text);
+                Assert.Contains("The batch file processing failed", File.ReadAllText(wizard.WizardState.LoggedMessagesFilePath));
+                wizard.Close();
+            }
+            Assert.Empty(StoredVehicles());
         }
 
         #region Helpers

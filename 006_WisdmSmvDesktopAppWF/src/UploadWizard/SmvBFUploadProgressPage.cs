@@ -532,7 +532,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
                 return true;
             }
 
-            if (answer.ErrorInfos != null)
+            if (answer.ErrorInfos?.info != null)
             {
                 foreach (var o in answer.ErrorInfos.info)
                 {
@@ -696,7 +696,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
             }
             else
             {
-                textBox_TimeRemaining.Text = "";
+                textBox_Rate.Text = "";
             }
 
             TimeSpan timeInSecs = TimeSpan.Zero;
@@ -709,9 +709,9 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
                 timeInSecs = TimeSpan.FromMinutes(WizardState.LinesRemaining / perMin);
             }
 
-            if (timeInSecs.Hours > 0)
+            if (timeInSecs.TotalHours >= 1)
             {
-                textBox_TimeRemaining.Text = string.Format("{0} hours, {1} minutes", timeInSecs.Hours, timeInSecs.Minutes);
+                textBox_TimeRemaining.Text = string.Format("{0} hours, {1} minutes", (int)timeInSecs.TotalHours, timeInSecs.Minutes);
             }
             else if (timeInSecs.Minutes > 0)
             {
@@ -754,6 +754,11 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             timer_UpdateDurration.Stop();
+            // DoWork threw, for example on a batch file that can not be read.
+            if (e.Error != null)
+            {
+                AddMessageFormat("The batch file processing failed: {0}", e.Error.Message);
+            }
             ProcessMessagesBacklog();
             progressBar_Uploading.Value = 0;
             progressBar_Uploading.Enabled = false;

@@ -156,8 +156,9 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
             this.UploadStatistics.StatusText = "Uploading...";
 
             // The header is read here, before the threads start, so no thread receives it as a
-            // record. Its columns are parsed but not kept.
-            if (WizardState.FirstLineIsHeader)
+            // record. Its columns are parsed but not kept. A resumed run has skipped (and counted)
+            // it already.
+            if (WizardState.FirstLineIsHeader && WizardState.StartingLineIndex == 0)
             {
                 var line0 = fileAccessor.GetNextLineRecord().LineText;
                 List<string> columns = new List<string>(CsvLineToColumnsParser.ParseCsvLineIntoColumns(line0, WizardState.ColumnSeparatorSafe));
@@ -599,7 +600,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
             if (answer.already_exist == "1") { return true; }
 
             // This is another one (in addition to the above one) that indicates that the SMV record is already in the WISDM system
-            if (answer.ErrorInfos != null)
+            if (answer.ErrorInfos?.info != null)
             {
                 foreach (var eInfo in answer.ErrorInfos.info)
                 {
@@ -734,8 +735,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
 
         /// <summary>
         /// The per-second average takes priority, and the per-minute rate is used only when that
-        /// average is 0. With both at 0 the estimate is cleared but the rate box keeps its last
-        /// text.
+        /// average is 0. With both at 0 the estimate and the rate box are cleared.
         /// </summary>
         private void CalculateTimeRemaining()
         {
@@ -752,6 +752,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
             }
             else
             {
+                this.textBox_Rate.Text = "";
                 this.textBox_TimeRemaining.Text = "";
                 return;
             }
@@ -768,11 +769,11 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
                 timeRemaing = TimeSpan.FromMinutes((double)(WizardState.LinesRemaining / rateMin));
             }
 
-            // Hours is only the hours component (0–23) and days are not shown. For example, 90,000
-            // seconds displays as "1 hours, 0 minutes".
-            if (timeRemaing.Hours > 0)
+            // Whole days count as hours. For example, 90,000 seconds displays as "25 hours, 0
+            // minutes".
+            if (timeRemaing.TotalHours >= 1)
             {
-                this.textBox_TimeRemaining.Text = string.Format("{0} hours, {1} minutes", timeRemaing.Hours, timeRemaing.Minutes);
+                this.textBox_TimeRemaining.Text = string.Format("{0} hours, {1} minutes", (int)timeRemaing.TotalHours, timeRemaing.Minutes);
             }
             else if (timeRemaing.Minutes > 0)
             {
@@ -839,6 +840,13 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
             this.timer_ShowProgress.Stop();
             this.timer_MessageLogSave.Stop();
             this.timer_SaveBatchStatistics.Stop();
+
+            // DoWork threw, for example on a batch file that can not be read.
+            if (e.Error != null)
+            {
+                AddMessageFormat("The batch file processing failed: {0}", e.Error.Message);
+                UploadStatistics.StatusText = "Failed";
+            }
 
             // Ensure messages are shown
             ProcessMessagesBacklog();

@@ -249,6 +249,13 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
                 Thread.Sleep(100);
             }
 
+            // Threads that were not cancelled stop short of the end only when the file could not
+            // be read; the run then fails, and a full refresh is not finalized.
+            if (fileAccessor.NotEndOfFile && !backgroundWorker1.CancellationPending)
+            {
+                throw new System.IO.IOException("The batch file could not be read to its end.");
+            }
+
             // CancellationPending is set by CancelAsync in HandleCancel. Setting e.Cancel makes
             // RunWorkerCompleted see e.Cancelled.
             if(backgroundWorker1.CancellationPending)
@@ -305,8 +312,9 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
                 FileLineRecord dataLineRecord = fileAccessor.GetNextLineRecord();
 
                 // Another thread may take the last line between the NotEndOfFile check and this
-                // read, so the record itself must be checked too.
-                if (dataLineRecord.IsEndOfFile)
+                // read, so the record itself must be checked too. No record means the file could
+                // not be read.
+                if (dataLineRecord == null || dataLineRecord.IsEndOfFile)
                 {
                     break;
                 }
@@ -657,7 +665,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
                 return true;
             }
 
-            if (answer.ErrorInfos != null)
+            if (answer.ErrorInfos?.info != null)
             {
                 foreach (var errorInfo in answer.ErrorInfos.info)
                 {
@@ -805,7 +813,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
             }
             else
             {
-                textBox_TimeRemaining.Text = "";
+                textBox_Rate.Text = "";
             }
 
             TimeSpan durration = TimeSpan.Zero;
@@ -820,9 +828,9 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
                  durration = TimeSpan.FromMinutes(WizardState.LinesRemaining / minsRate);
             }
 
-            if (durration.Hours > 0)
+            if (durration.TotalHours >= 1)
             {
-                textBox_TimeRemaining.Text = String.Format("{0} hours, {1} minutes", durration.Hours, durration.Minutes);
+                textBox_TimeRemaining.Text = String.Format("{0} hours, {1} minutes", (int)durration.TotalHours, durration.Minutes);
             }
             else if (durration.Minutes > 0)
             {
@@ -886,6 +894,12 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
             timer_ShowProgress.Stop();
             timer_MessageLogSave.Stop();
             timer_SaveBatchStatistics.Stop();
+            // DoWork threw, for example on a batch file that can not be read.
+            if (e.Error != null)
+            {
+                AddMessageFormat("The batch file processing failed: {0}", e.Error.Message);
+                UploadStatistics.StatusText = "Failed";
+            }
             ProcessMessagesBacklog();
 
             progressBar_Uploading.Value = 0;

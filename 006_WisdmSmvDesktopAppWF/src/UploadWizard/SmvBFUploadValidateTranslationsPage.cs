@@ -145,10 +145,17 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
           // Check to make sure the text of the value are correct for the type of columns that it is
           // mapped to.  If it is not correct save that error so we can display it once the run is complete.
           var newValidationErrors = new List<ColumnValidationError>();
+          // A line with fewer columns than the mappings read, such as an empty line, can not be
+          // validated or translated column by column; it is listed as such.
+          bool lineIsShort = this.WizardState.ColumnMappings.Any(m => m.SourceType == ColumnMapping.eSourceType.File_Column && m.SourceFileColumn?.ColumnNumber > columns.Count);
+          if (lineIsShort)
+          {
+            newValidationErrors.Add(new ColumnValidationError { ErrorMessage = SmvBFUploadValidateTranslationsPageMT.ShortLineMessage, LineNumber = lineNumber });
+          }
           // && short-circuits, so AddErrorMessages only runs for lines that failed validation. A
           // line lands in ParsedLines and TranslatedLines only when it failed and AddErrorMessages
           // returned true, so both lists hold error lines only and stay in step.
-          if (!ValidateLineValues(columns, this.WizardState.ColumnMappings, lineNumber, ref newValidationErrors)
+          if ((lineIsShort || !ValidateLineValues(columns, this.WizardState.ColumnMappings, lineNumber, ref newValidationErrors))
               && backgroundProcessResult.AddErrorMessages(newValidationErrors))
           {
             // The line has been added as an error line.  Add the parsed and translated lines to our result.
@@ -156,7 +163,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
  
             // 4. Then do the translations on the line and store the result.
             // ---------------------------------------------------------------------------------
-            var translatedLine = CsvLineTranslator.TranslateLine(lineNumber, columns, this.WizardState.ColumnMappings);
+            var translatedLine = lineIsShort ? new TranslatedLine(lineNumber) : CsvLineTranslator.TranslateLine(lineNumber, columns, this.WizardState.ColumnMappings);
             backgroundProcessResult.TranslatedLines.Add(translatedLine);
           }
         }
@@ -398,33 +405,36 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
           // MaxValue and MinValue are held as text on the column and compared as ints here.
           int translatedValueAsInt = VelviRa.Common.ConvertSafe.ToInt(translatedValue);
           int maxValueAsInt = VelviRa.Common.ConvertSafe.ToInt(column.MaxValue);
-          // The max is checked first, so a value fails on at most one of the two bounds.
-          if (translatedValueAsInt > maxValueAsInt)
+          // The max is checked first, so a value fails on at most one of the two bounds. A bound
+          // that is not set is not checked.
+          if (column.MaxValue.NotNullOrEmpty() && translatedValueAsInt > maxValueAsInt)
           {
             errorMessage = string.Format("'{0}' can not be greater than {1}.", column.DisplayName, maxValueAsInt);
             return false;
           }
           int minValueAsInt = VelviRa.Common.ConvertSafe.ToInt(column.MinValue);
-          if (translatedValueAsInt < minValueAsInt)
+          if (column.MinValue.NotNullOrEmpty() && translatedValueAsInt < minValueAsInt)
           {
             errorMessage = string.Format("'{0}' can not be less than {1}.", column.DisplayName, minValueAsInt);
             return false;
           }
           break;
         case RecordColumn.eDisplayDataType.Date:
-          if (column.MaxValue.NotNullOrEmpty() && column.MinValue.NotNullOrEmpty())
+          // The translated date and the bounds are all YYYYMMDD, so they compare as text.
+          if (column.MaxValue.NotNullOrEmpty() && column.MinValue.NotNullOrEmpty() &&
+            (string.CompareOrdinal(translatedValue, column.MinValue) < 0 || string.CompareOrdinal(translatedValue, column.MaxValue) > 0))
           {
             errorMessage = string.Format("The field '{0}' must be a value between {1} and {2}.", column.DisplayName,
               column.MinValue, column.MaxValue);
             return false;
           }
-          if (column.MaxValue.NotNullOrEmpty())
+          if (column.MaxValue.NotNullOrEmpty() && string.CompareOrdinal(translatedValue, column.MaxValue) > 0)
           {
             errorMessage = string.Format("The field '{0}' must less than or equal to {1}.", column.DisplayName,
               column.MaxValue);
             return false;
           }
-          if (column.MinValue.NotNullOrEmpty())
+          if (column.MinValue.NotNullOrEmpty() && string.CompareOrdinal(translatedValue, column.MinValue) < 0)
           {
             errorMessage = string.Format("The field '{0}' must greather than or equal to {1}.", column.DisplayName,
               column.MinValue);
@@ -494,7 +504,13 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
       // Hide our progress bar now that the run is complete.
       this.progressBar_FileLoading.Visible = false;
  
-      // If DoWork threw, reading e.Result rethrows that exception here on the GUI thread.
+      // If DoWork threw, for example on a missing or locked file, its error is shown; reading
+      // e.Result would rethrow it here on the GUI thread.
+      if (e.Error != null)
+      {
+        MessageBox.Show(this, e.Error.Message, MessageBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        return;
+      }
       var results = (SmvBFUploadValidateTranslationsPageResult)e.Result;
       // A null result leaves the lists as OnLoad cleared them; the progress bar is already hidden.
       if (results == null)
@@ -706,8 +722,9 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
     private void listView_ValidationErrors_SelectedIndexChanged(object sender, EventArgs e)
     {
       // The guard is needed because selecting rows in the other lists fires their handlers, which
-      // select back in this list. This flag stops that from re-entering here.
-      if (In_listView_ValidationErrors_SelectedIndexChanged)
+      // select back in the lists. The flags stop that from re-entering any handler, so the row
+      // the user picked stays selected.
+      if (In_listView_ValidationErrors_SelectedIndexChanged || In_listView_SourceLine_SelectedIndexChanged || In_listView_Translations_SelectedIndexChanged)
       {
         return;
       }
@@ -731,7 +748,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
  
     private void listView_SourceLine_SelectedIndexChanged(object sender, EventArgs e)
     {
-      if (In_listView_SourceLine_SelectedIndexChanged)
+      if (In_listView_ValidationErrors_SelectedIndexChanged || In_listView_SourceLine_SelectedIndexChanged || In_listView_Translations_SelectedIndexChanged)
       {
         return;
       }
@@ -753,7 +770,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
  
     private void listView_Translations_SelectedIndexChanged(object sender, EventArgs e)
     {
-      if (In_listView_Translations_SelectedIndexChanged)
+      if (In_listView_ValidationErrors_SelectedIndexChanged || In_listView_SourceLine_SelectedIndexChanged || In_listView_Translations_SelectedIndexChanged)
       {
         return;
       }

@@ -219,6 +219,8 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
 		/// This runs on several threads at once, so every write to results goes through its Add
 		/// methods. The order of lines in results follows thread timing, not file order.
 		/// </summary>
+		internal const string ShortLineMessage = "The line has fewer columns than the column mappings read.";
+
 		private void ProcessLineRecord(FileLineRecord lineRec, BatchFileUploadValidateTranslationsPageResult results)
 		{
 			// get the line number from the line record
@@ -238,10 +240,19 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
 
 			List<string> parsedLines = new List<string>(parsedLine);
 
+			// A line with fewer columns than the mappings read, such as an empty line, can not be
+			// validated or translated column by column; it is listed as such, and the upload
+			// counts it as a failed translation.
+			bool lineIsShort = this.WizardState.ColumnMappings.Any(m => m.SourceType == ColumnMapping.eSourceType.File_Column && m.SourceFileColumn?.ColumnNumber > parsedLines.Count);
+
 			// validate this line
 			List<ColumnValidationError> validationErrors =
 				new List<ColumnValidationError>();
-			bool lineWithNoValidationErrors = ValidateLineValues(
+			if (lineIsShort)
+			{
+				validationErrors.Add(new ColumnValidationError() { ErrorMessage = ShortLineMessage, LineNumber = lineNumber });
+			}
+			bool lineWithNoValidationErrors = !lineIsShort && ValidateLineValues(
 				parsedLines,
 				this.WizardState.ColumnMappings,
 				lineNumber,
@@ -263,7 +274,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
 					);
 
 					// get the translated values for the row
-					TranslatedLine translatedLine =
+					TranslatedLine translatedLine = lineIsShort ? new TranslatedLine(lineNumber) :
 						CsvLineTranslator.TranslateLine(
 							lineNumber,
 							parsedLines,
@@ -426,35 +437,38 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
 				case RecordColumn.eDisplayDataType.Number:
 					int intVal = ConvertSafe.ToInt(translatedValue);
 
+					// A bound that is not set is not checked.
 					int maxVal = ConvertSafe.ToInt(col.MaxValue);
-					if (intVal > maxVal)
+					if (col.MaxValue.NotNullOrEmpty() && intVal > maxVal)
 					{
 						errorMessage = string.Format("'{0}' can not be greater than {1}.", col.DisplayName, maxVal);
 						return false;
 					}
 
 					int minVal = ConvertSafe.ToInt(col.MinValue);
-					if (intVal < minVal)
+					if (col.MinValue.NotNullOrEmpty() && intVal < minVal)
 					{
 						errorMessage = string.Format("'{0}' can not be less than {1}.", col.DisplayName, minVal);
 						return false;
 					}
 					break;
 				case RecordColumn.eDisplayDataType.Date:
-					// Both Max & Min!
-					if (col.MaxValue.NotNullOrEmpty() && col.MinValue.NotNullOrEmpty())
+					// Both Max & Min! The translated date and the bounds are all YYYYMMDD, so they
+					// compare as text.
+					if (col.MaxValue.NotNullOrEmpty() && col.MinValue.NotNullOrEmpty() &&
+						(string.CompareOrdinal(translatedValue, col.MinValue) < 0 || string.CompareOrdinal(translatedValue, col.MaxValue) > 0))
 					{
 						errorMessage = string.Format("The field '{0}' must be a value between {1} and {2}.", col.DisplayName, col.MinValue, col.MaxValue);
 						return false;
 					}
 					// Max only..
-					if (col.MaxValue.NotNullOrEmpty())
+					if (col.MaxValue.NotNullOrEmpty() && string.CompareOrdinal(translatedValue, col.MaxValue) > 0)
 					{
 						errorMessage = string.Format("The field '{0}' must less than or equal to {1}.", col.DisplayName, col.MaxValue);
 						return false;
 					}
 					// Min only
-					if (col.MinValue.NotNullOrEmpty())
+					if (col.MinValue.NotNullOrEmpty() && string.CompareOrdinal(translatedValue, col.MinValue) < 0)
 					{
 						errorMessage = string.Format("The field '{0}' must greather than or equal to {1}.", col.DisplayName, col.MinValue);
 						return false;
@@ -591,11 +605,17 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
 			// bar.
 			this.timer_Progress.Stop();
 
+			// BackgroundWorker lets e.Result be read only when DoWork neither threw nor was
+			// cancelled. An error, for example a file that can not be read, is shown instead.
+			if (e.Error != null)
+			{
+				System.Windows.Forms.MessageBox.Show(this, e.Error.Message, MessageBoxCaption, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+				return;
+			}
+
 			// Get the results!
 			BatchFileUploadValidateTranslationsPageResult results =
 				(BatchFileUploadValidateTranslationsPageResult)e.Result;
-			// The cast above reads e.Result, which BackgroundWorker allows only when DoWork
-			// neither threw nor was cancelled.
 			if (results == null)
 			{
 				return;
@@ -832,9 +852,10 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
 		#region List view Selected Index Changed
 		private void listView_ValidationErrors_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			// if the flag is set, then we don't want to handle this event as we are programatically
-			// selecting an item in the two lists.
-			if (this.In_listView_ValidationErrors_SelectedIndexChanged)
+			// if any list's flag is set, then we don't want to handle this event as we are
+			// programatically selecting an item in the lists.
+			if (this.In_listView_ValidationErrors_SelectedIndexChanged || this.In_listView_SourceLine_SelectedIndexChanged ||
+				this.In_listView_Translations_SelectedIndexChanged)
 			{
 				return; // prevent recursive call
 			}
@@ -858,9 +879,10 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
 
 		private void listView_SourceLine_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			// if the flag is set, then we don't want to handle this event as we are programatically
-			// selecting an item in the two lists.
-			if (this.In_listView_SourceLine_SelectedIndexChanged)
+			// if any list's flag is set, then we don't want to handle this event as we are
+			// programatically selecting an item in the lists.
+			if (this.In_listView_ValidationErrors_SelectedIndexChanged || this.In_listView_SourceLine_SelectedIndexChanged ||
+				this.In_listView_Translations_SelectedIndexChanged)
 			{
 				return; // prevent recursive call
 			}
@@ -881,9 +903,10 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
 
 		private void listView_Translations_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			// if the flag is set, then we don't want to handle this event as we are programatically
-			// selecting an item in the two lists.
-			if (this.In_listView_Translations_SelectedIndexChanged)
+			// if any list's flag is set, then we don't want to handle this event as we are
+			// programatically selecting an item in the lists.
+			if (this.In_listView_ValidationErrors_SelectedIndexChanged || this.In_listView_SourceLine_SelectedIndexChanged ||
+				this.In_listView_Translations_SelectedIndexChanged)
 			{
 				return; // prevent recursive call
 			}

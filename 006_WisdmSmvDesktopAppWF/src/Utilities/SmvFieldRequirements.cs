@@ -201,8 +201,9 @@ namespace WisdmSmvDesktopAppWF.Utilities
 
                 case SmvFieldRequirementRecord.eFieldType.IpsgDate:
                     // The value must be exactly eight ASCII digits. [0-9] does not match other
-                    // Unicode digits the way \d would, so "12345678" passes and "1234567" fails.
-                    if (!Regex.IsMatch(fieldValue, @"^[0-9]{8}$"))
+                    // Unicode digits the way \d would, so "1234567" fails. It must also be a real
+                    // date, so "20231301" fails.
+                    if (!Regex.IsMatch(fieldValue, @"^[0-9]{8}$") || !WisdmDesktopAppShared.Utilities.IpsgValuesTranslator.IsValidDate(fieldValue))
                     {
                         errorMessage = string.Format("'{0}' must be of the form 'YYYYMMDD'",
                                                       record.DisplayName);

@@ -67,7 +67,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard.ColumnMappings
             textBox_DisplayType.Text = Enum.GetName(ThisColumnMapping.TargetColumn.DisplayDataType.GetType(), ThisColumnMapping.TargetColumn.DisplayDataType);
             textBox_SourceType.Text = Enum.GetName(ThisColumnMapping.SourceType.GetType(), ThisColumnMapping.SourceType);
             textBox_TranslationType.Text = Enum.GetName(ThisColumnMapping.TranslationType.GetType(), ThisColumnMapping.TranslationType);
-            textBox_FileColumn.Text = ThisColumnMapping?.SourceFileColumn.ColumnHeader;
+            textBox_FileColumn.Text = ThisColumnMapping?.SourceFileColumn?.ColumnHeader;
 
             textBox_NumberInFile.Text = GetNumberOfMappingsInFile();
             textBox_NumberComplete.Text = GetNumberOfMappingsComplete();
@@ -102,9 +102,9 @@ namespace WisdmSmvDesktopAppWF.UploadWizard.ColumnMappings
         }
 
         /// <summary>
-        /// Remaining is the number of distinct file values minus the stored mappings that have a
-        /// non-empty target. For example, 12 values with 9 mapped leaves 3. HandleNextButton blocks
-        /// the step while this is above zero.
+        /// Remaining is the number of distinct file values minus those with a non-empty mapping.
+        /// For example, 12 values with 9 mapped leaves 3. HandleNextButton blocks the step while
+        /// this is above zero.
         /// </summary>
         private int GetNumberOfMappingsRemainingAsInt()
         {
@@ -124,11 +124,13 @@ namespace WisdmSmvDesktopAppWF.UploadWizard.ColumnMappings
         private int GetNumberOfMappingsCompleteAsInt()
         {
             int numResult = 0;
-            foreach (CustomLookup customLookup in ThisColumnMapping.CustomLookupValues)
+            // Only the file's values count: a stored mapping of a value the file does not hold
+            // completes nothing.
+            foreach (RepeatingColumnValue repeatingColumnValue in ThisColumnMapping.SourceFileColumn?.RepeatingValues ?? new List<RepeatingColumnValue>())
             {
                 // A mapping with an empty or null target counts as not done, so rows that got no
                 // match remain "remaining".
-                if (!string.IsNullOrEmpty(customLookup.TargetValue)) numResult++;
+                if (!string.IsNullOrEmpty(FindCurrentMappedValue(repeatingColumnValue.Value))) numResult++;
             }
             return numResult;
         }

@@ -43,6 +43,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard.ColumnMappings {
 
             // Load initial page
             LoadPage (eColumnMappingPage.SourceType);
+            EnableNextPrevButtons ();
         }
 
         private void LoadPage(eColumnMappingPage pageToLoad) {
@@ -92,6 +93,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard.ColumnMappings {
 
                     CurrentPage.Visible = false;
                     CurrentPage.Parent = null;
+                    CurrentPage.Dispose ();
                 }
 
                 // panel_Main only marks where pages go; it is hidden once a page takes its place.
