@@ -296,28 +296,35 @@ namespace WisdmDesktopApps.Tests
             Assert.Equal("0", StandInCounts()["TOTAL"]);
         }
 
+        /// <summary>Opens the statistics report from the main window and returns its "name=value" rows.</summary>
+        private string[] StatisticsReportRows(out ListView list)
+        {
+            ListView shown = null;
+            var driver = new ScreenDriver().Then(() =>
+            {
+                SltdStatisticsReportForm report = Open<SltdStatisticsReportForm>();
+                if (report == null || Control<ProgressBar>(report, "progressBar1").Visible) return false;
+                shown = Control<ListView>(report, "listViewResults");
+                Click(report, "buttonClose");
+                return true;
+            });
+            driver.Run(() => ClickMainButton("button_StatisticsReport"));
+            list = shown;
+            return shown.Items.Cast<ListViewItem>().Select(i => i.Text + "=" + i.SubItems[1].Text).ToArray();
+        }
+
         [Fact]
         public void StatisticsReportListsTheCountsTheStandInComputed()
         {
             SaveSettings(_url, true);
+            ListView list;
+            Assert.Equal(new[] { "Total records=0" }, StatisticsReportRows(out list));
             foreach (string[] document in new[] { new[] { "P1000001", "PAS" }, new[] { "P1000002", "PAS" }, new[] { "I1000003", "IDC" } })
             {
                 SltdRecordParameter record = new SltdRecordParameter { DocumentNR = document[0], DocumentTypeId = document[1], TheftTypeId = "STL" };
                 Assert.Equal(Result.NO_ERROR, OffTheUiThread(() => SltdServiceHelper.CreateSLTDRecord(ServiceSettings, record, true)).ResultCode);
             }
-            ListView list = null;
-            var driver = new ScreenDriver().Then(() =>
-            {
-                SltdStatisticsReportForm report = Open<SltdStatisticsReportForm>();
-                if (report == null || Control<ProgressBar>(report, "progressBar1").Visible) return false;
-                list = Control<ListView>(report, "listViewResults");
-                Click(report, "buttonClose");
-                return true;
-            });
-            driver.Run(() => ClickMainButton("button_StatisticsReport"));
-
-            Assert.Equal(new[] { "Total records=3", "Passports=2", "Identity cards=1" },
-                list.Items.Cast<ListViewItem>().Select(i => i.Text + "=" + i.SubItems[1].Text));
+            Assert.Equal(new[] { "Total records=3", "Passports=2", "Identity cards=1" }, StatisticsReportRows(out list));
             Assert.Equal(new[] { "TOTAL", "TOTAL_FOR_PAS", "TOTAL_FOR_IDC" }, list.Items.Cast<ListViewItem>().Select(i => ((statisticsIndicator)i.Tag).type));
         }
     }

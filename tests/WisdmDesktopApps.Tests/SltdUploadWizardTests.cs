@@ -280,6 +280,34 @@ namespace WisdmDesktopApps.Tests
         }
 
         [Fact]
+        public void AFileThatCanNoLongerBeReadFailsTheUpload()
+        {
+            OnUiThread(() =>
+            {
+                string file = Path.Combine(_folder, "gone.csv");
+                File.WriteAllLines(file, new[] { Line("X5000001"), Line("X5000002") });
+                var wizard = OpenWizard();
+                Find<TextBox>(wizard, "textBox_FilePath").Text = file;
+                Find<CheckBox>(wizard, "checkBox_FirstLineIsHeader").Checked = false;
+                Click(wizard, "button_Next");
+                string[] names = Header.Split(',');
+                foreach (var comboBox in wizard.CurrentPage.Controls.Find("tableLayoutPanel_Mappings", true).Single().Controls.OfType<ComboBox>())
+                {
+                    // "(none)" first, then the file's columns in order.
+                    comboBox.SelectedIndex = Array.IndexOf(names, comboBox.Name.Substring("comboBox_".Length)) + 1;
+                }
+                File.Delete(file);
+                Click(wizard, "button_Next");
+
+                BatchFileSettings state = WaitUntilFinished(wizard);
+                Assert.Equal("Failed", Find<TextBox>(wizard, "textBox_Status").Text);
+                Assert.Contains("The batch file processing failed", File.ReadAllText(state.LoggedMessagesFilePath));
+                Click(wizard, "button_Next");
+                Assert.Equal(0, StoredRecords());
+            });
+        }
+
+        [Fact]
         public void CancelledUploadContinuesWhereItStopped()
         {
             OnUiThread(() =>

@@ -452,7 +452,7 @@ namespace WismdDesktopAppWF
                 MessageBox.Show(this, msg, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 this.DialogResult = DialogResult.OK;
             }
-            else if (receivedAnswer.ResultCode == WebServiceHelper.Wisdm.WisdmSltdServiceRef.Result.OTHER_ERROR_CODE)
+            else // any other result code is an error the user is shown
             {
                 System.Text.StringBuilder sb = new System.Text.StringBuilder();
                 if (receivedAnswer.HasErrorInfos())

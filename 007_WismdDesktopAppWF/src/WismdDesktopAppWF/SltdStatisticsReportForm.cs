@@ -138,10 +138,10 @@ namespace WismdDesktopAppWF
 
         private string FormatNumber(string value)
         {
-            // "#,#" adds the current culture's group separators, e.g. 1234567 becomes "1,234,567"
-            // under en-US.
+            // "#,0" adds the current culture's group separators, e.g. 1234567 becomes "1,234,567"
+            // under en-US, and shows zero as "0".
             int intValue = ConvertSafe.ToInt(value);
-            var result = string.Format("{0:#,#}", intValue);
+            var result = string.Format("{0:#,0}", intValue);
             return result;
         }
     }

@@ -28,8 +28,8 @@ namespace WismdDesktopAppWF
         /// </summary>
         private void button_Ok_Click(object sender, EventArgs e)
         {
-            // Enter (AcceptButton) in a custom box and a switch to a Production radio do not
-            // refresh the preview, so it is rebuilt here before it is returned.
+            // Enter (AcceptButton) in a custom box does not refresh the preview, so it is rebuilt
+            // here before it is returned.
             UpdatePreview();
             ResultUrl = textBoxUrlPreview.Text;
 
@@ -201,7 +201,8 @@ namespace WismdDesktopAppWF
 
         /// <summary>
         /// Checking a radio also unchecks its sibling, and both raise CheckedChanged, so this one
-        /// handler covers every domain change. The same holds for the port and path test handlers.
+        /// handler covers every domain change. Port and path have three radios each, so their test
+        /// and custom handlers between them see every change.
         /// </summary>
         private void radioButtonDefaultDomain_CheckedChanged(object sender, EventArgs e)
         {
@@ -318,11 +319,13 @@ namespace WismdDesktopAppWF
         private void radioButtonPortCustom_CheckedChanged(object sender, EventArgs e)
         {
             textboxPortCustom.ReadOnly = !radioButtonPortCustom.Checked;
+            UpdatePreview();
         }
 
         private void radioButtonSubUrlCustom_CheckedChanged(object sender, EventArgs e)
         {
             textboxSubUrlCustom.ReadOnly = !radioButtonSubUrlCustom.Checked;
+            UpdatePreview();
         }
     }
 }

@@ -477,7 +477,7 @@ namespace WisdmDesktopAppWF.UploadWizard
             if (answer == null)
                 return false;
 
-            if (answer.ErrorInfos != null)
+            if (answer.ErrorInfos?.info != null)
             {
                 foreach (var info in answer.ErrorInfos.info)
                 {
@@ -586,7 +586,7 @@ namespace WisdmDesktopAppWF.UploadWizard
             }
             else
             {
-                textBox_TimeRemaining.Text = "";
+                textBox_Rate.Text = "";
             }
 
             TimeSpan time = TimeSpan.Zero;
@@ -599,11 +599,10 @@ namespace WisdmDesktopAppWF.UploadWizard
                 time = TimeSpan.FromMinutes(WizardState.LinesRemaining / ratePerMinute);
             }
 
-            // TimeSpan.Hours leaves out whole days, so an estimate of 24 hours or more shows only
-            // the hours beyond full days.
-            if (time.Hours > 0)
+            // Whole days count as hours, so an estimate of 25 hours shows as 25 hours.
+            if (time.TotalHours >= 1)
             {
-                textBox_TimeRemaining.Text = $"{time.Hours} hours, {time.Minutes} minutes";
+                textBox_TimeRemaining.Text = $"{(int)time.TotalHours} hours, {time.Minutes} minutes";
             }
             else if (time.Minutes > 0)
             {
@@ -642,6 +641,11 @@ namespace WisdmDesktopAppWF.UploadWizard
         {
             timer_UpdateDurration.Stop();
 
+            // DoWork threw, for example on a batch file that can not be read.
+            if (e.Error != null)
+            {
+                AddMessageFormat("The batch file processing failed: {0}", e.Error.Message);
+            }
             ProcessMessagesBacklog();
 
             progressBar_Uploading.Value = 0;

@@ -135,8 +135,9 @@ namespace WisdmDesktopAppWF.UploadWizard
             UploadStatistics.StatusText = "Uploading...";
 
             // The header is read on this thread before any worker starts, so no worker ever treats
-            // it as a record. It is counted as a successful non-record line.
-            if (WizardState.FirstLineIsHeader)
+            // it as a record. It is counted as a successful non-record line. A resumed run has
+            // skipped (and counted) it already.
+            if (WizardState.FirstLineIsHeader && WizardState.StartingLineIndex == 0)
             {
                 FileLineRecord columnHeaderRecord = fileAccessor.GetNextLineRecord();
                 string headerLine = columnHeaderRecord.LineText;
@@ -365,7 +366,7 @@ namespace WisdmDesktopAppWF.UploadWizard
 
         /// <summary>
         /// Tries a create first. If the service reports the record already exists, it finds and
-        /// updates it instead. If the update fails and the create answer carries the code tested by
+        /// updates it instead. If the update fails and its answer carries the code tested by
         /// IsWisdmErrorForTheftTypeChange, it deletes the found record and creates it again. A null
         /// translation counts as a failed translation, not as an upload error.
         /// </summary>
@@ -409,8 +410,8 @@ namespace WisdmDesktopAppWF.UploadWizard
                         WisdmSltdOperationsArchiveHelper.ArchiveCreateOrUpdateSltdRecord(sltdRecord, updateWsAnswer);
                         return eUploadResult.UpdateWasSuccessful;
                     }
-                    // The error code is read from the create answer, not the update answer.
-                    if (IsWisdmErrorForTheftTypeChange(createWsAnswer))
+                    // The theft type can not change: the update answer carries that error.
+                    if (IsWisdmErrorForTheftTypeChange(updateWsAnswer))
                     {
                         string wisdmRecordDocItemId = GetWisdmRecordDocItemIdFromSearchAnswer(foundRecord);
                         if (wisdmRecordDocItemId.NotNullOrEmpty())
@@ -421,10 +422,12 @@ namespace WisdmDesktopAppWF.UploadWizard
                             CreateOrUpdateSltdRecordAnswer deleteAnswer = SltdServiceHelper.DeleteSltdRecord(settings, wisdmRecordDocItemId, true);
                             if (deleteAnswer != null && deleteAnswer.ResultCode == Result.NO_ERROR)
                             {
+                                // No item id of the record just deleted goes with the new create.
+                                sltdRecord.DocumentItemId = "";
                                 CreateOrUpdateSltdRecordAnswer answer = SltdServiceHelper.CreateSLTDRecord(settings, sltdRecord, true);
                                 if (answer != null && answer.ResultCode == Result.NO_ERROR)
                                 {
-                                    WisdmSltdOperationsArchiveHelper.ArchiveCreateOrUpdateSltdRecord(sltdRecord, updateWsAnswer);
+                                    WisdmSltdOperationsArchiveHelper.ArchiveCreateOrUpdateSltdRecord(sltdRecord, answer);
                                     return eUploadResult.UpdateWasSuccessful;
                                 }
                             }
@@ -442,6 +445,7 @@ namespace WisdmDesktopAppWF.UploadWizard
             // reports GeneralError even though a create answer exists.
             if (exceptionMessage.NotNullOrEmpty())
             {
+                AddMessageFormat("Error on line {0}; {1}", translatedLine.LineNumber, exceptionMessage);
                 return eUploadResult.GeneralError;
             }
             else if (updateWsAnswer != null && updateWsAnswer.ResultCode != Result.NO_ERROR)
@@ -626,7 +630,7 @@ namespace WisdmDesktopAppWF.UploadWizard
             {
                 return false;
             }
-            if (answer.ErrorInfos != null)
+            if (answer.ErrorInfos?.info != null)
             {
                 foreach (infosInfo info in answer.ErrorInfos.info)
                 {
@@ -716,7 +720,7 @@ namespace WisdmDesktopAppWF.UploadWizard
                 }
                 else
                 {
-                    textBox_TimeRemaining.Text = "";
+                    textBox_Rate.Text = "";
                 }
             }
             TimeSpan remainingTime = TimeSpan.Zero;
@@ -732,9 +736,9 @@ namespace WisdmDesktopAppWF.UploadWizard
                 int minutesRemaining = WizardState.LinesRemaining / ratePerMinute;
                 remainingTime = TimeSpan.FromMinutes(minutesRemaining);
             }
-            if (remainingTime.Hours > 0)
+            if (remainingTime.TotalHours >= 1)
             {
-                textBox_TimeRemaining.Text = string.Format("{0} hours, {1} minutes", remainingTime.Hours, remainingTime.Minutes);
+                textBox_TimeRemaining.Text = string.Format("{0} hours, {1} minutes", (int)remainingTime.TotalHours, remainingTime.Minutes);
             }
             else if (remainingTime.Minutes > 0)
             {
@@ -791,6 +795,12 @@ namespace WisdmDesktopAppWF.UploadWizard
             timer_ShowProgress.Stop();
             timer_MessageLogSave.Stop();
             timer_SaveBatchStatistics.Stop();
+            // DoWork threw, for example on a batch file that can not be read.
+            if (e.Error != null)
+            {
+                AddMessageFormat("The batch file processing failed: {0}", e.Error.Message);
+                UploadStatistics.StatusText = "Failed";
+            }
             ProcessMessagesBacklog();
             progressBar_Uploading.Value = 0;
             progressBar_Uploading.Enabled = false;

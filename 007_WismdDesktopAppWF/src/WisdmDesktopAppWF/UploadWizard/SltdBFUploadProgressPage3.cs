@@ -217,6 +217,13 @@ namespace WisdmDesktopAppWF.UploadWizard
                 Thread.Sleep(100);
             }
 
+            // Workers that were not cancelled stop short of the end only when the file could not
+            // be read; the run then fails, and a full refresh is not finalized.
+            if (fileAccessor.NotEndOfFile && !backgroundWorker1.CancellationPending)
+            {
+                throw new System.IO.IOException("The batch file could not be read to its end.");
+            }
+
             if (backgroundWorker1.CancellationPending)
             {
                 e.Cancel = true;
@@ -271,7 +278,8 @@ namespace WisdmDesktopAppWF.UploadWizard
                 }
 
                 var fileLine = fileAccessor.GetNextLineRecord();
-                if (fileLine.IsEndOfFile) break; //Not necessary, but here just in case;
+                // No record means the file could not be read.
+                if (fileLine == null || fileLine.IsEndOfFile) break;
 
                 var lineNumberInCsvFile = fileLine.LineNumberInFile;
                 var rawStringLine = fileLine.LineText;
@@ -455,9 +463,8 @@ namespace WisdmDesktopAppWF.UploadWizard
                     SearchDocumentAnswer answerSearch = null;
                     answerUpdate = SltdServiceHelper.FindAndUpdateSltdRecord(settings, sltdRecord, out answerSearch, waitForAnswerNotRecieved:true);
 
-                    // With no update answer, the search answer decides the message. A search that
-                    // succeeded still falls through to the checks after the try. With every answer
-                    // null there, the result is Unknown.
+                    // With no update answer, the search answer decides the message. After a search
+                    // that succeeded, the update itself timed out.
                     if (answerUpdate == null)
                     {
                         // check search result to give better error message
@@ -475,11 +482,8 @@ namespace WisdmDesktopAppWF.UploadWizard
                                 return eUploadResult.UpdateError;
                             }
                         }
-                        else
-                        {
-                            parameters.Page.AddMessageFormat("Error on line {0}; The WISDM update operation timed out.", translatedLine.LineNumber);
-                            return eUploadResult.UpdateError;
-                        }
+                        parameters.Page.AddMessageFormat("Error on line {0}; The WISDM update operation timed out.", translatedLine.LineNumber);
+                        return eUploadResult.UpdateError;
                     }
                     else
                     {
@@ -748,7 +752,7 @@ namespace WisdmDesktopAppWF.UploadWizard
         {
             if (answer == null) return false;
 
-            if (answer.ErrorInfos != null)
+            if (answer.ErrorInfos?.info != null)
             {
                 foreach (var info in answer.ErrorInfos.info)
                 {
@@ -835,7 +839,7 @@ namespace WisdmDesktopAppWF.UploadWizard
             }
             else
             {
-                textBox_TimeRemaining.Text = "";
+                textBox_Rate.Text = "";
             }
 
             var timeRemaining = TimeSpan.Zero;
@@ -848,9 +852,9 @@ namespace WisdmDesktopAppWF.UploadWizard
                 timeRemaining = TimeSpan.FromMinutes(WizardState.LinesRemaining / linesPerMinuteRate);
             }
 
-            if (timeRemaining.Hours > 0)
+            if (timeRemaining.TotalHours >= 1)
             {
-                textBox_TimeRemaining.Text = $"{timeRemaining.Hours} hours, {timeRemaining.Minutes} minutes";
+                textBox_TimeRemaining.Text = $"{(int)timeRemaining.TotalHours} hours, {timeRemaining.Minutes} minutes";
             }
             else if (timeRemaining.Minutes > 0)
             {
@@ -911,6 +915,12 @@ namespace WisdmDesktopAppWF.UploadWizard
             timer_MessageLogSave.Stop();
             timer_SaveBatchStatistics.Stop();
 
+            // DoWork threw, for example on a batch file that can not be read.
+            if (e.Error != null)
+            {
+                AddMessageFormat("The batch file processing failed: {0}", e.Error.Message);
+                UploadStatistics.StatusText = "Failed";
+            }
             ProcessMessagesBacklog(); // <- final backlog
 
             // Once the run ends, the bar is emptied and greyed out whatever the outcome.

@@ -193,7 +193,7 @@ namespace WismdDesktopAppWF.Utilities
                     break;
 
                 case SltdFieldRequirementRecord.eFieldType.IpsgDate:
-                    if (!System.Text.RegularExpressions.Regex.IsMatch(fieldValue, "|[0-9]{8}"))
+                    if (!System.Text.RegularExpressions.Regex.IsMatch(fieldValue, "^[0-9]{8}$"))
                     {
                         strType = TextMessageTranslator.TranslateText("'{0}' must be of the form 'YYYYMMDD'");
 
@@ -511,9 +511,9 @@ namespace WismdDesktopAppWF.Utilities
                 case SltdFieldRequirementRecord.eSltdField.OfficeReference:
                     return "مرجع المكتب";
                 case SltdFieldRequirementRecord.eSltdField.RetentionDate:
-                    return "";
-                case SltdFieldRequirementRecord.eSltdField.RetentionReason:
                     return "تاريخ الاحتفاظ";
+                case SltdFieldRequirementRecord.eSltdField.RetentionReason:
+                    return "سبب الاحتفاظ";
                 case SltdFieldRequirementRecord.eSltdField.DocumentItemId:
                     return "معرف مستند WISDM";
                 default:
