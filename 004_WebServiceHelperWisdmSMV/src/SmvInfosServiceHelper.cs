@@ -8,9 +8,9 @@ using WebServiceHelper.Wisdm.SMV.WisdmSmvInfosServiceRef;
 namespace WebServiceHelper.Wisdm.SMV
 {
     /// <summary>
-    /// Every call builds its own infosSoapClient and signs it with the shared MyUsernameToken. On
-    /// any failure the error is logged and null or an empty string is returned, so callers must
-    /// check the result rather than catch.
+    /// Every call builds its own infosSoapClient, closed when the call ends, and signs it with the
+    /// shared MyUsernameToken. On any failure the error is logged and null or an empty string is
+    /// returned, so callers must check the result rather than catch.
     /// </summary>
     public static class SmvInfosServiceHelper
     {
@@ -44,7 +44,7 @@ namespace WebServiceHelper.Wisdm.SMV
             // null.
             try
             {
-                var client = new infosSoapClient();
+                using var client = new infosSoapClient();
                 var result = await client.ListOfSchemaAsync(MyUsernameToken);
 
                 // The response wrapper and its payload are both checked, so a missing list is
@@ -71,7 +71,7 @@ namespace WebServiceHelper.Wisdm.SMV
             // Callers can rely on a non-null string.
             try
             {
-                var client = new infosSoapClient();
+                using var client = new infosSoapClient();
                 var result = await client.GetHtmlSchemaAsync(MyUsernameToken, key);
 
                 if (null != result && null != result.GetHtmlSchemaResult)
@@ -97,7 +97,7 @@ namespace WebServiceHelper.Wisdm.SMV
             // back as null.
             try
             {
-                var client = new infosSoapClient();
+                using var client = new infosSoapClient();
                 var result = await client.GetSchemaAsync(MyUsernameToken, key);
 
                 if (null != result && null != result.GetSchemaResult)
@@ -123,7 +123,7 @@ namespace WebServiceHelper.Wisdm.SMV
             // optional flag.
             try
             {
-                var client = new infosSoapClient();
+                using var client = new infosSoapClient();
                 var result = await client.GetSMVActionsSchemaAsync(MyUsernameToken, includeDocumentation);
 
                 if (null != result && null != result.GetSMVActionsSchemaResult)
@@ -147,7 +147,7 @@ namespace WebServiceHelper.Wisdm.SMV
         {
             try
             {
-                var client = new infosSoapClient();
+                using var client = new infosSoapClient();
                 var result = await client.GetSMVRecordSchemaAsync(MyUsernameToken, includeDocumentation);
 
                 if (null != result && null != result.GetSMVRecordSchemaResult)
@@ -170,7 +170,7 @@ namespace WebServiceHelper.Wisdm.SMV
         {
             try
             {
-                var client = new infosSoapClient();
+                using var client = new infosSoapClient();
                 var result = await client.GetSMVReviewDateSchemaAsync(MyUsernameToken, includeDocumentation);
 
                 if (null != result && null != result.GetSMVReviewDateSchemaResult)
@@ -193,7 +193,7 @@ namespace WebServiceHelper.Wisdm.SMV
         {
             try
             {
-                var client = new infosSoapClient();
+                using var client = new infosSoapClient();
                 var result = await client.GetSMVSearchResultSchemaAsync(MyUsernameToken, includeDocumentation);
 
                 if (null != result && null != result.GetSMVSearchResultSchemaResult)
@@ -218,7 +218,7 @@ namespace WebServiceHelper.Wisdm.SMV
             // pattern: null on any failure.
             try
             {
-                var client = new infosSoapClient();
+                using var client = new infosSoapClient();
                 var result = await client.GetSMVStatisticsSchemaAsync(MyUsernameToken, includeDocumentation);
 
                 if (null != result && null != result.GetSMVStatisticsSchemaResult)
