@@ -46,6 +46,10 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
     /// <summary>LISTVIEW: The in flag to know if we are already in the middle of a selection change.</summary>
     private bool In_listView_ValidationErrors_SelectedIndexChanged;
  
+    /// <summary>Set while any list's handler selects rows in the others, so none of them re-enters.</summary>
+    private bool InAnySelectedIndexChanged =>
+      In_listView_ValidationErrors_SelectedIndexChanged || In_listView_SourceLine_SelectedIndexChanged || In_listView_Translations_SelectedIndexChanged;
+ 
     /// <summary>
     /// Prepare the page and start reading and validating the file on the background thread.
     /// </summary>
@@ -147,7 +151,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
           var newValidationErrors = new List<ColumnValidationError>();
           // A line with fewer columns than the mappings read, such as an empty line, can not be
           // validated or translated column by column; it is listed as such.
-          bool lineIsShort = this.WizardState.ColumnMappings.Any(m => m.SourceType == ColumnMapping.eSourceType.File_Column && m.SourceFileColumn?.ColumnNumber > columns.Count);
+          bool lineIsShort = CsvLineTranslator.IsShorterThanMappings(columns, this.WizardState.ColumnMappings);
           if (lineIsShort)
           {
             newValidationErrors.Add(new ColumnValidationError { ErrorMessage = SmvBFUploadValidateTranslationsPageMT.ShortLineMessage, LineNumber = lineNumber });
@@ -724,7 +728,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
       // The guard is needed because selecting rows in the other lists fires their handlers, which
       // select back in the lists. The flags stop that from re-entering any handler, so the row
       // the user picked stays selected.
-      if (In_listView_ValidationErrors_SelectedIndexChanged || In_listView_SourceLine_SelectedIndexChanged || In_listView_Translations_SelectedIndexChanged)
+      if (InAnySelectedIndexChanged)
       {
         return;
       }
@@ -748,7 +752,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
  
     private void listView_SourceLine_SelectedIndexChanged(object sender, EventArgs e)
     {
-      if (In_listView_ValidationErrors_SelectedIndexChanged || In_listView_SourceLine_SelectedIndexChanged || In_listView_Translations_SelectedIndexChanged)
+      if (InAnySelectedIndexChanged)
       {
         return;
       }
@@ -770,7 +774,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
  
     private void listView_Translations_SelectedIndexChanged(object sender, EventArgs e)
     {
-      if (In_listView_ValidationErrors_SelectedIndexChanged || In_listView_SourceLine_SelectedIndexChanged || In_listView_Translations_SelectedIndexChanged)
+      if (InAnySelectedIndexChanged)
       {
         return;
       }

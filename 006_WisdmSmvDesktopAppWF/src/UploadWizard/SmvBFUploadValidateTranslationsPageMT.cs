@@ -16,12 +16,14 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
 		
 		/// <summary>
 		/// Each flag is true only while its own list's handler pushes the selection to the other
-		/// two. Selecting in another list fires that list's handler, which pushes back; the nested
-		/// event on the first list then returns at once, so the chain ends.
+		/// two. Selecting in another list fires that list's handler, which returns at once while
+		/// any flag is set, so nothing is pushed back over the row the user picked.
 		/// </summary>
 		private bool In_listView_SourceLine_SelectedIndexChanged = false;
 		private bool In_listView_Translations_SelectedIndexChanged = false;
 		private bool In_listView_ValidationErrors_SelectedIndexChanged = false;
+		private bool InAnySelectedIndexChanged =>
+			In_listView_ValidationErrors_SelectedIndexChanged || In_listView_SourceLine_SelectedIndexChanged || In_listView_Translations_SelectedIndexChanged;
 		private ConcurrentUploadStatistics ProcessingStatistics = new ConcurrentUploadStatistics();
 
 		#endregion
@@ -243,7 +245,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
 			// A line with fewer columns than the mappings read, such as an empty line, can not be
 			// validated or translated column by column; it is listed as such, and the upload
 			// counts it as a failed translation.
-			bool lineIsShort = this.WizardState.ColumnMappings.Any(m => m.SourceType == ColumnMapping.eSourceType.File_Column && m.SourceFileColumn?.ColumnNumber > parsedLines.Count);
+			bool lineIsShort = CsvLineTranslator.IsShorterThanMappings(parsedLines, this.WizardState.ColumnMappings);
 
 			// validate this line
 			List<ColumnValidationError> validationErrors =
@@ -854,8 +856,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
 		{
 			// if any list's flag is set, then we don't want to handle this event as we are
 			// programatically selecting an item in the lists.
-			if (this.In_listView_ValidationErrors_SelectedIndexChanged || this.In_listView_SourceLine_SelectedIndexChanged ||
-				this.In_listView_Translations_SelectedIndexChanged)
+			if (this.InAnySelectedIndexChanged)
 			{
 				return; // prevent recursive call
 			}
@@ -881,8 +882,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
 		{
 			// if any list's flag is set, then we don't want to handle this event as we are
 			// programatically selecting an item in the lists.
-			if (this.In_listView_ValidationErrors_SelectedIndexChanged || this.In_listView_SourceLine_SelectedIndexChanged ||
-				this.In_listView_Translations_SelectedIndexChanged)
+			if (this.InAnySelectedIndexChanged)
 			{
 				return; // prevent recursive call
 			}
@@ -905,8 +905,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
 		{
 			// if any list's flag is set, then we don't want to handle this event as we are
 			// programatically selecting an item in the lists.
-			if (this.In_listView_ValidationErrors_SelectedIndexChanged || this.In_listView_SourceLine_SelectedIndexChanged ||
-				this.In_listView_Translations_SelectedIndexChanged)
+			if (this.InAnySelectedIndexChanged)
 			{
 				return; // prevent recursive call
 			}

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using VelviRa.Common;
 
 namespace WisdmDesktopAppShared.DAL.BatchFiles
@@ -58,6 +59,15 @@ namespace WisdmDesktopAppShared.DAL.BatchFiles
 			string msg = string.Format("Unrecognized eSourceType of '{0}'", Enum.GetName(typeof(ColumnMapping.eSourceType), colmap.SourceType));
 			Logger.Error(msg);
 			throw new Exception(msg);
+		}
+
+		/// <summary>
+		/// True when a file-column mapping reads a column the line does not have, such as any
+		/// column of an empty line; TranslateLine throws for such a line.
+		/// </summary>
+		public static bool IsShorterThanMappings(List<string> line, List<ColumnMapping> columnMappings)
+		{
+			return columnMappings.Any(m => m.SourceType == ColumnMapping.eSourceType.File_Column && m.SourceFileColumn?.ColumnNumber > line.Count);
 		}
 
 		/// <summary>
