@@ -107,11 +107,11 @@ namespace WisdmDesktopAppShared.Utilities
         return;
       }
       LookupTableRecord newRecord = null;
-      foreach (LookupTableRecord obj in comboBox.Items)
+      foreach (LookupTableRecord record in comboBox.Items)
 			{
-				if (obj.value == value)
+				if (record.value == value)
 				{
-          newRecord = obj;
+          newRecord = record;
 				}
 			}
       if (newRecord != null)
