@@ -110,9 +110,7 @@ namespace WisdmDesktopAppShared.DAL.BatchFiles
 
 			int retval = 0;
 
-			string sTargetSpan = sTarget;
-
-			foreach (char cCompare in sTargetSpan)
+			foreach (char cCompare in sTarget)
 			{
 				if (cCompare == cSearch)
 				{
