@@ -196,9 +196,8 @@ namespace WisdmDesktopAppShared.DAL
             // XPath below follows the file's own namespace declarations.
             XmlNamespaceManager nsManager = new XmlNamespaceManager(answerXmlData.OwnerDocument.NameTable);
 
-            string prefix, uri;
+            string prefix;
             prefix = "xs";
-            uri = XmlNodeUtility.GetAttributeValueAsString(answerXmlData, "xmlns:" + prefix);
             nsManager.AddNamespace(prefix, XmlNodeUtility.GetAttributeValueAsString(answerXmlData, "xmlns:" + prefix));
             prefix = "ipsgal";
             nsManager.AddNamespace(prefix, XmlNodeUtility.GetAttributeValueAsString(answerXmlData, "xmlns:" + prefix));

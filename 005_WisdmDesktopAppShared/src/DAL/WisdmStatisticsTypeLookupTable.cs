@@ -96,9 +96,6 @@ namespace WisdmDesktopAppShared.DAL
             {
                 foreach (var csvLineRecord in csvLineRecords)
                 {
-                    var valueColumn = csvLineRecord.GetColumnValueAtIndex(0);
-                    var displayValueColumn = csvLineRecord.GetColumnValueAtIndex(1);
-
                     var record = new LookupRecord()
                     {
                         Value = csvLineRecord.GetColumnValueAtIndex(0),

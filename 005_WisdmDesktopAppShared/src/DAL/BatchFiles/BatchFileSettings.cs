@@ -530,8 +530,6 @@ namespace WisdmDesktopAppShared.DAL.BatchFiles
         {
             var sessionTimeSpan = finishTime - startTime;
 
-            var currentCumulativeDurration = CumulativeDurration;
-
             CumulativeDurration = CumulativeDurration + sessionTimeSpan;
 
             SetModifiedIf(true);

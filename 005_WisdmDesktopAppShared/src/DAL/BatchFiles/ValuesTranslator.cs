@@ -314,7 +314,6 @@ namespace WisdmDesktopAppShared.DAL.BatchFiles
                 return false;
             }
 
-            var destDataType = columnMap.SourceFileColumn;
             // Date checks use the column's sample value, so a valid sample does not guarantee
             // every row in the file will parse.
             switch (columnMap.TranslationType)
