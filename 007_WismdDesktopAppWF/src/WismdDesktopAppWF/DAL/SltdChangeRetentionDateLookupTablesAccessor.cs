@@ -32,8 +32,8 @@ namespace WismdDesktopAppWF.DAL
         public static List<LookupTableRecord> GetsLookupsForExtensionReason()
         {
             // The table name is fixed. This accessor only reads extension reasons.
-            var x = LookupTablesAccessor.GetLookupTableRecords(_schemaName, "IPSGT_Extension_Reason");
-            return BaseLookupTablesAccessor.ConvertToLookupRecords(x);
+            var lookups = LookupTablesAccessor.GetLookupTableRecords(_schemaName, "IPSGT_Extension_Reason");
+            return BaseLookupTablesAccessor.ConvertToLookupRecords(lookups);
         }
 
         //------------------------------------------------------------

@@ -92,7 +92,7 @@ namespace WismdDesktopAppWF.DAL
 				return null;
 			// Returns the first record whose value matches by ordinal, case-sensitive comparison,
 			// or null when none does.
-			return lookups.Where(r3 => r3.Value == valueToFind).FirstOrDefault();
+			return lookups.Where(r => r.Value == valueToFind).FirstOrDefault();
 		}
 
 		#endregion
