@@ -68,16 +68,16 @@ namespace WismdDesktopAppWF
         private void backgroundWorker1_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             var 
-                    r=    (GetStatisticsResult)e.Result;
-            string  ex=r.ExceptionMessage;
-            StatisticsQueryAnswer ans=r.Answer;
+                    result=    (GetStatisticsResult)e.Result;
+            string  exceptionMessage=result.ExceptionMessage;
+            StatisticsQueryAnswer ans=result.Answer;
 
             // Stopped before any message box so the marquee does not keep running behind it.
             StopProgressBar();
 
-            if (!string.IsNullOrEmpty(ex))
+            if (!string.IsNullOrEmpty(exceptionMessage))
             {
-                MessageBox.Show(this, ex, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, exceptionMessage, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 DialogResult = DialogResult.None; // hence the form remains open if ok is clicked
                 return;
             }
