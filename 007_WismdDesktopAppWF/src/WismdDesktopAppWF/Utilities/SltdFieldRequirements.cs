@@ -166,7 +166,7 @@ namespace WismdDesktopAppWF.Utilities
                 }
             }
 
-            string strType;
+            string fmt;
 
             // Only Text and IpsgDate have content checks. Lookup values are accepted as they are,
             // and any other type is rejected.
@@ -178,16 +178,16 @@ namespace WismdDesktopAppWF.Utilities
                     // fails the 15 maximum. A bound of 0 is skipped.
                     if ((fieldRec.Max > 0) && (fieldValue.Length > fieldRec.Max))
                     {
-                        strType = TextMessageTranslator.TranslateText("'{0}' can not be more than {1} characters in length.");
+                        fmt = TextMessageTranslator.TranslateText("'{0}' can not be more than {1} characters in length.");
 
-                        errorMessage = string.Format(strType, fieldRec.DisplayName, fieldRec.Max);
+                        errorMessage = string.Format(fmt, fieldRec.DisplayName, fieldRec.Max);
                         return false;
                     }
                     else if ((fieldRec.Min > 0) && (fieldValue.Length < fieldRec.Min))
                     {
-                        strType = TextMessageTranslator.TranslateText("'{0}' must be at least {1} characters in length.");
+                        fmt = TextMessageTranslator.TranslateText("'{0}' must be at least {1} characters in length.");
 
-                        errorMessage = string.Format(strType, fieldRec.DisplayName, fieldRec.Min);
+                        errorMessage = string.Format(fmt, fieldRec.DisplayName, fieldRec.Min);
                         return false;
                     }
                     break;
@@ -195,9 +195,9 @@ namespace WismdDesktopAppWF.Utilities
                 case SltdFieldRequirementRecord.eFieldType.IpsgDate:
                     if (!System.Text.RegularExpressions.Regex.IsMatch(fieldValue, "^[0-9]{8}$"))
                     {
-                        strType = TextMessageTranslator.TranslateText("'{0}' must be of the form 'YYYYMMDD'");
+                        fmt = TextMessageTranslator.TranslateText("'{0}' must be of the form 'YYYYMMDD'");
 
-                        errorMessage = string.Format(strType, fieldRec.DisplayName);
+                        errorMessage = string.Format(fmt, fieldRec.DisplayName);
                         return false;
                     }
                     break;
