@@ -290,12 +290,12 @@ namespace WismdDesktopAppWF
         }
 
         /// <summary>
-        /// Called for all three combo boxes despite the parameter name. The cast requires every
+        /// Called for all three combo boxes. The cast requires every
         /// item to be a LookupTableRecord, and no selection yields an empty string.
         /// </summary>
-        private string GetSelectedItemAsText(ComboBox comboBoxDocType)
+        private string GetSelectedItemAsText(ComboBox comboBox)
         {
-            object selectedItem = comboBoxDocType.SelectedItem;
+            object selectedItem = comboBox.SelectedItem;
             if (selectedItem != null) return ((LookupTableRecord)selectedItem).value;
             return string.Empty;
         }
