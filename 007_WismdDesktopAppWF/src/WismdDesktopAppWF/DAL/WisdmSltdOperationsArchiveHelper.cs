@@ -99,7 +99,6 @@ namespace WismdDesktopAppWF.DAL
 			List<WisdmOperationParameter> parms = new List<WisdmOperationParameter>();
 			foreach (PropertyInfo pi in parameters.GetType().GetProperties())
 			{
-				string propName = pi.Name;
 				object propValue = pi.GetValue(parameters);
 				string propValueStr = propValue?.ToString() ?? string.Empty;
 
