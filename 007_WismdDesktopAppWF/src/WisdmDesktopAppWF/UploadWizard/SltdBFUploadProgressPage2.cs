@@ -40,8 +40,8 @@ namespace WisdmDesktopAppWF.UploadWizard
             // whatever the user answers.
             if (backgroundWorker1.IsBusy)
             {
-                string id = "Are you sure you want to stop this upload operation before it is complete?";
-                if (MessageBox.Show(this.Parent, id, MessageBoxCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
+                string msg = "Are you sure you want to stop this upload operation before it is complete?";
+                if (MessageBox.Show(this.Parent, msg, MessageBoxCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                 {
                     // Both the box and the shared status are set, so the next progress tick, which
                     // copies StatusText into the box, does not overwrite "Cancelling...".
@@ -521,9 +521,9 @@ namespace WisdmDesktopAppWF.UploadWizard
                 {
                     foreach (infosInfo errorCodeAndMessage in wsAnswer.ErrorInfos.info)
                     {
-                        foreach (infosInfoI errorCode2 in errorCodeAndMessage.i)
+                        foreach (infosInfoI errorAndMessage in errorCodeAndMessage.i)
                         {
-                            if (errorCode2.err == errorCode)
+                            if (errorAndMessage.err == errorCode)
                                 return true;
                         }
                     }
