@@ -67,7 +67,7 @@ namespace WisdmDesktopAppWF.UploadWizard
 
         private ConcurrentUploadStatistics UploadStatistics = new ConcurrentUploadStatistics();
 
-        public static int threadsCompleteCount = new int();
+        public static int threadsCompleteCount = 0;
 
         protected override void OnLoad(EventArgs e)
         {
