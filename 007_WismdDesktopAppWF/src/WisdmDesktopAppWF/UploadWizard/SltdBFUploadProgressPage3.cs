@@ -642,9 +642,9 @@ namespace WisdmDesktopAppWF.UploadWizard
                 {
                     foreach (infosInfo errorInfo in wsAnswer.ErrorInfos.info)
                     {
-                        foreach (var ie in errorInfo.i)
+                        foreach (var infoItem in errorInfo.i)
                         {
-                            if (ie.err == errorCode)
+                            if (infoItem.err == errorCode)
                             {
                                 return true;
                             }
@@ -689,11 +689,11 @@ namespace WisdmDesktopAppWF.UploadWizard
 
                 if (answer.ErrorInfos != null && answer.ErrorInfos?.info?.Length > 0)
                 {
-                    foreach (var i in answer.ErrorInfos.info)
+                    foreach (var info in answer.ErrorInfos.info)
                     {
-                        foreach (var e in i.i)
+                        foreach (var infoItem in info.i)
                         {
-                            AddMessageFormat("Error on line {0}: Context '{1}': Message '{2}'; Code '{3}'", lineNumber, i.@for, e.Value, e.err);
+                            AddMessageFormat("Error on line {0}: Context '{1}': Message '{2}'; Code '{3}'", lineNumber, info.@for, infoItem.Value, infoItem.err);
                         }
                     }
                 }
@@ -730,11 +730,11 @@ namespace WisdmDesktopAppWF.UploadWizard
 
                 if (answer.ErrorInfos != null && answer.ErrorInfos?.info?.Length > 0)
                 {
-                    foreach (var i in answer.ErrorInfos.info)
+                    foreach (var info in answer.ErrorInfos.info)
                     {
-                        foreach (var e in i.i)
+                        foreach (var infoItem in info.i)
                         {
-                            AddMessageFormat("Error: Context '{0}': Message '{1}'", i.@for, e.Value);
+                            AddMessageFormat("Error: Context '{0}': Message '{1}'", info.@for, infoItem.Value);
                         }
                     }
                 }
@@ -758,9 +758,9 @@ namespace WisdmDesktopAppWF.UploadWizard
                 {
                     if (info.@for == "SLTDItem")
                     {
-                        foreach (var i in info.i)
+                        foreach (var infoItem in info.i)
                         {
-                            if (i.err == 103 && i.Value.Contains("is already searchable"))
+                            if (infoItem.err == 103 && infoItem.Value.Contains("is already searchable"))
                             {
                                 return true;
                             }
