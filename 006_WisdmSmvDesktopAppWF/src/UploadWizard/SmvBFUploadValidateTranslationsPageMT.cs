@@ -217,12 +217,12 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
 			}
 		}
 
+		internal const string ShortLineMessage = "The line has fewer columns than the column mappings read.";
+
 		/// <summary>
 		/// This runs on several threads at once, so every write to results goes through its Add
 		/// methods. The order of lines in results follows thread timing, not file order.
 		/// </summary>
-		internal const string ShortLineMessage = "The line has fewer columns than the column mappings read.";
-
 		private void ProcessLineRecord(FileLineRecord lineRec, BatchFileUploadValidateTranslationsPageResult results)
 		{
 			// get the line number from the line record
