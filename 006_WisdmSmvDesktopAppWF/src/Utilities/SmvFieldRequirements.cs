@@ -30,7 +30,7 @@ namespace WisdmSmvDesktopAppWF.Utilities
         ///     Builds a description of the field requirements for the field with the
         ///     specified id. If not rquirements can be found, an empty string is returned.
         /// </summary>
-        public static string GetSltdFieldRequirementDescription(SmvFieldRequirementRecord.eSmvField fieldId)
+        public static string GetSmvFieldRequirementDescription(SmvFieldRequirementRecord.eSmvField fieldId)
         {
             SmvFieldRequirementRecord record = GetSmvFieldRequirementRecord(fieldId);
 
@@ -227,7 +227,7 @@ namespace WisdmSmvDesktopAppWF.Utilities
 
         #endregion
 
-        #region Create SLTD fields list -----------------------
+        #region Create SMV fields list -----------------------
         /// <summary>
         /// Returns the shared cached list, not a copy. Changes made to it affect every later
         /// lookup, description and validation.
@@ -236,7 +236,7 @@ namespace WisdmSmvDesktopAppWF.Utilities
         {
             if (_fieldRequirementsList == null)
             {
-                _fieldRequirementsList = BuildSltdFieldRequirementsList();
+                _fieldRequirementsList = BuildSmvFieldRequirementsList();
             }
 
             return _fieldRequirementsList;
@@ -246,12 +246,12 @@ namespace WisdmSmvDesktopAppWF.Utilities
         /// Every eSmvField except Unknown has exactly one entry. Records that leave out Min or Max
         /// get 0, which means no bound.
         /// </summary>
-        private static List<SmvFieldRequirementRecord> BuildSltdFieldRequirementsList()
+        private static List<SmvFieldRequirementRecord> BuildSmvFieldRequirementsList()
         {
             List<SmvFieldRequirementRecord> list = new List<SmvFieldRequirementRecord>
             {
 
-                #region Add all SLTD fields
+                #region Add all SMV fields
 
                 new SmvFieldRequirementRecord
                 {
