@@ -239,7 +239,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
                 Thread thread1 = new Thread(ts);
                 // Every thread gets the same statistics, accessor and token, so file reads and
                 // counters are shared across threads.
-                thread1.Start((object)new ProcessLine2Parameters(UploadStatistics, fileAccessor, this, cancellationTokenSource.Token));
+                thread1.Start(new ProcessLine2Parameters(UploadStatistics, fileAccessor, this, cancellationTokenSource.Token));
             }
 
             // Blocks this background thread, not the UI, until every started thread has reached
@@ -788,7 +788,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
         {
             if (StartedTime != null)
             {
-                TimeSpan elapsedTime = (TimeSpan)(DateTime.Now - (DateTime)StartedTime);
+                TimeSpan elapsedTime = DateTime.Now - (DateTime)StartedTime;
                 textBox_Durration.Text = BatchFileSettings.DoBuildDurrationMessage(elapsedTime);
             }
             else
