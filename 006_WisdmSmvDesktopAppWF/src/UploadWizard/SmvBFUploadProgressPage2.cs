@@ -434,14 +434,13 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
 
             string errorMsg = string.Empty;
             // Both answers are kept outside the try so the failure can be classified after it.
-            CreateOrUpdateSmvRecordAnswer create = null;
-            CreateOrUpdateSmvRecordAnswer update = null;
+            CreateOrUpdateSmvRecordAnswer answerCreate = null;
+            CreateOrUpdateSmvRecordAnswer answerUpdate = null;
 
             try
             {
                 IpsgServiceSettings settings = HelperFunctions.GetIpsgServiceSettings();
-                CreateOrUpdateSmvRecordAnswer answerCreate = SmvServiceHelper.CreateOrUpdateSMVRecord(settings, smvRecord, true);
-                create = answerCreate;
+                answerCreate = SmvServiceHelper.CreateOrUpdateSMVRecord(settings, smvRecord, true);
                 if (answerCreate == null)
                 {
                     return eUploadResult.CreateError;
@@ -454,8 +453,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
                 }
                 else if (IndicatesSmvRecordAlreadyExists(answerCreate))
                 {
-                    CreateOrUpdateSmvRecordAnswer answerUpdate = SmvServiceHelper.FindAndUpdateSmvRecord(settings, smvRecord, true);
-                    update = answerUpdate;
+                    answerUpdate = SmvServiceHelper.FindAndUpdateSmvRecord(settings, smvRecord, true);
                     if (answerUpdate == null)
                     {
                         return eUploadResult.UpdateError;
@@ -481,14 +479,14 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
             }
             // Update is checked first. An update is only sent after the create failed, so it is
             // the more specific failure.
-            if (update != null && update.ResultCode != WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.NO_ERROR)
+            if (answerUpdate != null && answerUpdate.ResultCode != WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.NO_ERROR)
             {
-                AddMessageForEachErrorCondition(update, translatedLine.LineNumber);
+                AddMessageForEachErrorCondition(answerUpdate, translatedLine.LineNumber);
                 return eUploadResult.UpdateError;
             }
-            else if (create != null && create.ResultCode != WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.NO_ERROR)
+            else if (answerCreate != null && answerCreate.ResultCode != WebServiceHelper.Wisdm.SMV.WisdmSmvServiceRef.Result.NO_ERROR)
             {
-                AddMessageForEachErrorCondition(create, translatedLine.LineNumber);
+                AddMessageForEachErrorCondition(answerCreate, translatedLine.LineNumber);
                 return eUploadResult.CreateError;
             }
 

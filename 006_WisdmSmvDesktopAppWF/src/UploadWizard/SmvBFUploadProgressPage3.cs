@@ -777,11 +777,9 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
                 return String.Empty;
             }
 
-            var item = (from c in translatedLine.Columns
+            return (from c in translatedLine.Columns
                         where c.ColumnName == columnName
                         select c.TranslatedValue).Take(1).FirstOrDefault();
-
-            return item;
         }
 
         private void CalculateDurration()
@@ -1098,8 +1096,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
         {
             try
             {
-                string msg = string.Format(formatMsg, args);
-                return msg;
+                return string.Format(formatMsg, args);
             }
             catch (Exception ex)
             {
