@@ -111,7 +111,7 @@ namespace WisdmSmvDesktopAppWF.DAL
 
       // Exact, case-sensitive match. With duplicate values the first record wins, and null is
       // returned when none matches.
-      return ipsgLookupRecords.Where(r3 => r3.Value == valueToFind)
+      return ipsgLookupRecords.Where(record => record.Value == valueToFind)
                               .FirstOrDefault();
     }
 

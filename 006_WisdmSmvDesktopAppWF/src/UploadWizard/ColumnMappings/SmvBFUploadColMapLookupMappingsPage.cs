@@ -226,7 +226,7 @@ namespace WisdmSmvDesktopAppWF.UploadWizard.ColumnMappings
                 foreach (RepeatingColumnValue repeatingColumnValue in ThisColumnMapping.SourceFileColumn.RepeatingValues)
                 {
                     ctr++;
-                    var l = new SmvBFUColLookupMapsListViewItemRecord { RowNumber = ctr, FileValue = repeatingColumnValue.Value, NumberOfOccurancesInFile = repeatingColumnValue.NumberFound};
+                    var listviewRecord = new SmvBFUColLookupMapsListViewItemRecord { RowNumber = ctr, FileValue = repeatingColumnValue.Value, NumberOfOccurancesInFile = repeatingColumnValue.NumberFound};
                     // Best-match mapping applies only to IPSG lookups. Otherwise, and on a normal
                     // load, each row keeps its currently stored mapping.
                     if (ThisColumnMapping.TargetColumn.IsIpsgLookup() && findBestMatch)
@@ -234,13 +234,13 @@ namespace WisdmSmvDesktopAppWF.UploadWizard.ColumnMappings
                         string ipsgTable = ThisColumnMapping.TargetColumn.LookupTableName;
                         // The IPSG lookup records are fetched again for every distinct file value.
                         List<LookupRecord> ipsgRecords = SmvRecordLookupTablesAccessor.GetLookupRecordsForIpsgTableName(ipsgTable);
-                        l.MappedValue = IpsgLookupMatchFinder.FindBestMatch(ipsgTable, ipsgRecords, repeatingColumnValue.Value);
+                        listviewRecord.MappedValue = IpsgLookupMatchFinder.FindBestMatch(ipsgTable, ipsgRecords, repeatingColumnValue.Value);
                     }
                     else
                     {
-                        l.MappedValue = FindCurrentMappedValue(repeatingColumnValue.Value);
+                        listviewRecord.MappedValue = FindCurrentMappedValue(repeatingColumnValue.Value);
                     }
-                    listviewRecords.Add(l);
+                    listviewRecords.Add(listviewRecord);
                 }
             }
             return listviewRecords;
