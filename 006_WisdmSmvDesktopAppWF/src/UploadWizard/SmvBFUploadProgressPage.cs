@@ -534,11 +534,11 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
 
             if (answer.ErrorInfos?.info != null)
             {
-                foreach (var o in answer.ErrorInfos.info)
+                foreach (var errorInfo in answer.ErrorInfos.info)
                 {
-                    if (o.@for == "SMVItem")
+                    if (errorInfo.@for == "SMVItem")
                     {
-                        foreach (var errI in o.i)
+                        foreach (var errI in errorInfo.i)
                         {
                             if (errI.err == 103 && errI.Value.Contains("is already searchable"))
                             {

@@ -722,8 +722,8 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
         {
             if (StartedTime != null)
             {
-                var s = DateTime.Now - StartedTime.Value;
-                this.textBox_Durration.Text = BatchFileSettings.DoBuildDurrationMessage(s);
+                var elapsedTime = DateTime.Now - StartedTime.Value;
+                this.textBox_Durration.Text = BatchFileSettings.DoBuildDurrationMessage(elapsedTime);
             }
             else
             {

@@ -203,8 +203,8 @@ namespace WisdmSmvDesktopAppWF.UploadWizard
             if (WizardState.FirstLineIsHeader && WizardState.StartingLineIndex == 0)
             {
                 FileLineRecord headerLineRecord = fileAccessor.GetNextLineRecord();
-                List<string> translatedColumns = new List<string>(CsvLineToColumnsParser.ParseCsvLineIntoColumns(headerLineRecord.LineText, WizardState.ColumnSeparatorSafe));
-                int colCount = translatedColumns.Count;
+                List<string> headerColumns = new List<string>(CsvLineToColumnsParser.ParseCsvLineIntoColumns(headerLineRecord.LineText, WizardState.ColumnSeparatorSafe));
+                int colCount = headerColumns.Count;
 
                 AddMessage("Successfully processed column headers in line 1");
                 UploadStatistics.IncrementSuccessfulOtherLine();
